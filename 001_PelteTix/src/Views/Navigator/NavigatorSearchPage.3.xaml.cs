@@ -1,0 +1,16 @@
+using PelteTix.ViewModels.Dialogs;
+using PelteTix.ViewModels.Navigator;
+using Syncfusion.XForms.PopupLayout;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+namespace PelteTix.Views.Navigator
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NavigatorSearchPage : Controls.FakeModalPage
+    {
+        /// <summary>
+        /// Set once at type load; an opaque contrast colour ends up 70% opaque.
+        /// </summary>
+        public static Color PlaceHolderColor = Theme.PrimaryContrast.MultiplyAlpha(0.7);
+    }
+}
