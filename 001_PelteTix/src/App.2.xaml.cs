@@ -1,17 +1,5 @@
-using PelteTix.Contracts;
-using PelteTix.Picker;
-using PelteTix.Services;
-using System.Runtime.CompilerServices;
-using PelteTix.Gps;
-using PelteTix.Contracts.Gps;
-using PelteTix.Contracts.Http;
-using PelteTix.Contracts.Picker;
-using PelteTix.Contracts.Pickers;
-using PelteTix.Contracts.Services;
 using PelteTix.Controls;
 using PelteTix.Extensions;
-using System;
-using Syncfusion.Licensing;
 using Syncfusion.SfPullToRefresh.XForms;
 using Xamarin.Forms;
 using Application = Xamarin.Forms.Application;
@@ -25,84 +13,8 @@ using iOSSpecific = Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace PelteTix
 { 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class App : Application
     {
-        public App(string mapsApiKey)
-        {
-            // Styles must be in Resources before Boot builds the start-up page, so pages created
-            // afterwards can find them.
-            InitializeComponent();
-            InitializeApp(mapsApiKey);
-        }
-
-        public static Model.StorageConfiguration StorageConfiguration { get; set; }
-        public static bool IsTest { get; set; } = false;
-
-        Logging.IMvxAppendingLogService Logger => Mvx.Resolve<Logging.IMvxAppendingLogService>();
-
-        /// <summary>
-        /// app.Start
-        /// </summary>
-        void Initialize()
-        {
-            // These resolves only force the services to be created now; the results are discarded.
-            Mvx.Resolve<ILoginManagerService>();
-            Mvx.Resolve<IAppVersionService>();
-            Mvx.Resolve<IApplicationAlertService>();
-
-            // The map is built once and needs StorageConfiguration set before the App is
-            // constructed.
-            if(Mapa == null)
-                Mapa = new Map(App.StorageConfiguration);
-
-            // This receives whatever MainPage holds before the start-up page is assigned below;
-            // moving the assignment above this call changes the page it gets.
-            ServiceRegistratorV2.RegisterLoginManager(MainPage);
-
-            MainPage = new PelteTix.Views.StartUpPage();
-        }
-        void InitializeApp2()
-        {
-            SfChartRenderer.Init(true);
-            SfGaugeRenderer.Init();
-            SfRendererService.ApplyTheme(PelteTix.Theme.ApplicationTheme);
-            SfRendererService.ApplyKeyboardSettings();
-        }
-        private void Boot(string mapsApiKey = "")
-        {
-            InitializeApp2();
-            // The container must be filled before any Resolve below, including the job and the
-            // services in Initialize.
-            ServiceRegistratorV2.RegisterAll(mapsApiKey);
-            // The foreground job is scheduled on Android only.
-            if(Device.RuntimePlatform == Device.Android)
-            {
-                var jobs = Mvx.Resolve<ForegroundSchedulerJob>();
-                jobs.Register();
-            }
-            Initialize();
-        }
-
-        public void InitializeApp(string mapsApiKey)
-        {
-            try
-            {
-                Logger.Info("Bootstrap.InitializeApp");
-
-                AppCrashesFixes.Initialize();
-
-                Boot(mapsApiKey);
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e);
-                // Rethrow keeps the original stack, so a start-up failure still stops the app
-                // after being printed.
-                throw;
-            }
-        }
-
         /// <summary>
         /// Platform settings are set before the styles. Round buttons use half their size as
         /// radius, 44 with 22 and 40 with 20. The link style sets height to -1 so only its minimum

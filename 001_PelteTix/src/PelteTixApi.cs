@@ -2,8 +2,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using ModernHttpClient;
 using Newtonsoft.Json;
-using PelteTix.DTOs.In;
-using PelteTix.DTOs.Out;
 using Xamarin.Forms;
 
 namespace PelteTix

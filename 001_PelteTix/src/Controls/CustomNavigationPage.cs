@@ -4,7 +4,7 @@ using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace PelteTix.Controls
 {
-  public class CustomNavigationPage : NavigationPage, ICustomPageEvents
+  public class CustomNavigationPage : Xamarin.Forms.NavigationPage, ICustomPageEvents
   {
     public bool TransparentBackground { get; set; }
 
@@ -14,7 +14,7 @@ namespace PelteTix.Controls
       CaptureEvents();
     }
 
-    public CustomNavigationPage(Page root) : base(root)
+    public CustomNavigationPage(Xamarin.Forms.Page root) : base(root)
     {
       On<Xamarin.Forms.PlatformConfiguration.iOS>().SetModalPresentationStyle(UIModalPresentationStyle.FullScreen);
       CaptureEvents();

@@ -11,14 +11,14 @@ namespace PelteTix.Helpers
         /// <summary>
         /// A null list does nothing; each item is handled by the single-object overload.
         /// </summary>
-        public static void PropagateOnSleep(IEnumerable<object> list)
+        public static void PropagateOnSleep(this IEnumerable<object> list)
         {
             if (list != null)
                 foreach (var obj in list)
                     PropagateOnSleep(obj);
         }
 
-        public static void PropagateOnResume(IEnumerable<object> list)
+        public static void PropagateOnResume(this IEnumerable<object> list)
         {
             if (list != null)
                 foreach (var obj in list)

@@ -69,7 +69,7 @@ namespace PelteTix.Helpers
         /// <summary>
         /// Notifies the last item first.
         /// </summary>
-        public static void PropagateWillAppear(IEnumerable<object> list)
+        public static void PropagateWillAppear(this IEnumerable<object> list)
         {
             if (list != null)
             {
@@ -80,7 +80,7 @@ namespace PelteTix.Helpers
             }
         }
 
-        public static void PropagateHasDisappear(IEnumerable<object> list)
+        public static void PropagateHasDisappear(this IEnumerable<object> list)
         {
             if (list != null)
             {
@@ -94,7 +94,7 @@ namespace PelteTix.Helpers
         /// <summary>
         /// Notifies in list order, and ICustomPageEvents is not consulted here.
         /// </summary>
-        public static void PropagateOnAppearing(IEnumerable<object> list)
+        public static void PropagateOnAppearing(this IEnumerable<object> list)
         {
             if (list != null)
             {
@@ -106,7 +106,7 @@ namespace PelteTix.Helpers
             }
         }
 
-        public static void PropagateOnDisappearing(IEnumerable<object> list)
+        public static void PropagateOnDisappearing(this IEnumerable<object> list)
         {
             if (list != null)
             {

@@ -135,10 +135,10 @@ namespace PelteTix.Models
                 LicensePlate = null;
                 Mileage = null;
                 MileageUpdated = false;
-                FuelType = FuelType.NotDefined;
+                FuelType = FuelType.Unknown;
                 InsuranceCompany = null;
                 InsuranceExpiration = 0;
-                InsuranceType = InsuranceType.NotDefined;
+                InsuranceType = InsuranceType.Unknown;
                 NextVtiDate = null;
                 return;
             }

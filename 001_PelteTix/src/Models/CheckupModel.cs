@@ -1,4 +1,3 @@
-using PelteTix.Localization;
 using PelteTix.Mvvm;
 using System;
 

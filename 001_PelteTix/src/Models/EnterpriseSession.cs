@@ -1,5 +1,4 @@
 using System;
-using PelteTix.Security;
 using PelteTix.Annotations;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

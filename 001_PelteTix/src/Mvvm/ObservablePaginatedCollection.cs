@@ -75,6 +75,15 @@ namespace PelteTix.Mvvm
             AddRange(collection);
         }
 
+        protected bool SetProperty<TValue>(ref TValue storage, TValue value, string propertyName)
+        {
+            if (Equals(storage, value))
+                return false;
+            storage = value;
+            OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
+            return true;
+        }
+
         private bool _canLoadMore = true;
 
         public int Current;

@@ -47,11 +47,11 @@ namespace PelteTix.ViewModels
             while (true)
             {
                 var restoreSessionResult = await SessionManager.RestoreSessionAsync(true);
-                if (restoreSessionResult == RestoreSessionResult.Timeout || restoreSessionResult == RestoreSessionResult.ServiceUnavailable)
+                if (restoreSessionResult == RestStatusCode.Timeout || restoreSessionResult == RestStatusCode.ServiceUnavailable)
                 {
                     var logout = await AlertUtil.QuestionAsync(
                         AppTexts.Application_Startup_UnableToRestoreSession_Title,
-                        restoreSessionResult == RestoreSessionResult.Timeout
+                        restoreSessionResult == RestStatusCode.Timeout
                             ? AppTexts.Application_Startup_UnableToRestoreSession_NoNetwork
                             : AppTexts.Application_Startup_UnableToRestoreSession_ServiceUnavailable,
                         AppTexts.Application_Startup_UnableToRestoreSession_Logout_Button,
@@ -66,7 +66,7 @@ namespace PelteTix.ViewModels
                     break;
                 }
 
-                if (restoreSessionResult == RestoreSessionResult.Restored)
+                if (restoreSessionResult == RestStatusCode.Ok)
                 {
                     Progress = 0.75;
 

@@ -5,6 +5,7 @@ using Firebase.Iid;
 using PelteTix.Interfaces;
 using PelteTix.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(PelteTix.Droid.Fcm.RegisterPushService))]
 namespace PelteTix.Droid.Fcm
 {
 	public class RegisterPushService : IRegisterPushService

@@ -22,6 +22,7 @@ using TabbedPageRenderer = Xamarin.Forms.Platform.Android.AppCompat.TabbedPageRe
 
 #pragma warning disable 618
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(PelteTix.Controls.CustomBottomTabbedPage), typeof(PelteTix.Droid.Renderers.CustomBottomTabbedPageRenderer))]
 namespace PelteTix.Droid.Renderers
 {
 	/// <summary>

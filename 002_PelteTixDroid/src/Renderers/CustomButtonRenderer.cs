@@ -7,6 +7,7 @@ using Xamarin.Forms.Platform.Android;
 using AButton = Android.Widget.Button;
 using Color = Xamarin.Forms.Color;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(PelteTix.Controls.CustomButton), typeof(PelteTix.Droid.Renderers.CustomButtonRenderer))]
 namespace PelteTix.Droid.Renderers
 {
     /// <summary>

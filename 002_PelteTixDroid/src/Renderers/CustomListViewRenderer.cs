@@ -5,6 +5,7 @@ using Xamarin.Forms.Platform.Android;
 using AListView = Android.Widget.ListView;
 using AbsListView = Android.Widget.AbsListView;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(PelteTix.Controls.CustomListView), typeof(PelteTix.Droid.Renderers.CustomListViewRenderer))]
 namespace PelteTix.Droid.Renderers
 {
 	public class CustomListViewRenderer : ListViewRenderer

@@ -18,6 +18,7 @@ using ViewGroup = Android.Views.ViewGroup;
 
 #pragma warning disable 618
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(PelteTix.Controls.CustomNavigationPage), typeof(PelteTix.Droid.Renderers.CustomNavigationPageRenderer))]
 namespace PelteTix.Droid.Renderers
 {
 	public class CustomNavigationPageRenderer : NavigationPageRenderer, View.IOnClickListener

@@ -1,5 +1,6 @@
 using PelteTix.Commands;
 using PelteTix.Controls;
+using PelteTix.Extensions;
 using PelteTix.Helpers;
 using PelteTix.I18N.Resources;
 using PelteTix.Interfaces;

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using PelteTix.Extensions;
 using PelteTix.Helpers;
 using PelteTix.Views.DeviceRegistration;
-using PelteTix.Views.Landing;
 using Xamarin.Essentials;
 
 namespace PelteTix.ViewModels.DeviceRegistration

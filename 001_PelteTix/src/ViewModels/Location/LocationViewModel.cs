@@ -7,13 +7,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using PelteTix.Commands;
 using PelteTix.Helpers;
+using PelteTix.I18N.Resources;
 using PelteTix.Interfaces;
 using PelteTix.Models;
 using PelteTix.Mvvm;
 using PelteTix.Services;
 using PelteTix.Services.Analytics;
+using PelteTix.Views.Location;
 using PelteTix.Views.Navigator;
-using Syncfusion.Data;
 using Xamarin.Forms;
 using Xamarin.Forms.HereMaps;
 
@@ -50,6 +51,28 @@ public class LocationViewModel : BaseViewModel, ITabBarNavigationAware, INavigat
 	private DateTime _minDate;
 
 	#endregion Members
+
+	public LocationViewModel()
+	{
+		// Logged when the tab is selected, not when it is built.
+		AnalyticsPageName = PageName.Location;
+		_marker = new MapMarker(new GeoCoordinates(0, 0), MapsHelper.MarkerStopped) { IsVisible = false };
+		ServiceStatus = HeartbeatService.Current.ServiceStatus;
+		OnMapReadyCommand = new Command<IMapInterface>(OnMapReady);
+		MapCenterCommand = new DelegateCommand(ToggleMapCenter);
+		MapOrientate2NorthCommand = new DelegateCommand(OrientateMapToNorth);
+		NavigatorCommand = new DelegateCommand(Navigator).ObservesCanExecute(() => IsNotBusy);
+		RoutesHistoricCommand = CreatePushPageCommand(typeof(RoutesHistoricPage), ButtonLabel.LocationRoutesHistoric);
+		RouteDetailsCommand = CreatePushPageCommand<RouteModel>(typeof(RouteDetailsPage), ButtonLabel.LocationRouteDetails, route => new object[] { route });
+		IncreaseChartDateCommand = new DelegateCommand(GoToNextChartDate).ObservesCanExecute(() => CanIncreaseChartDate);
+		DecreaseChartDateCommand = new DelegateCommand(GoToPreviousChartDate).ObservesCanExecute(() => CanDecreaseChartDate);
+		// The names follow the enums' order, as the pickers select by index.
+		UnitsNames = new[] { AppTexts.Location_Statistics_Units_Kilometers, AppTexts.Location_Statistics_Units_Time, AppTexts.Location_Statistics_Units_Travels };
+		PeriodsNames = new[] { AppTexts.Location_Statistics_Period_Week, AppTexts.Location_Statistics_Period_Month, AppTexts.Location_Statistics_Period_Year };
+		StatisticsChartData = new ObservableCollection<ChartRecord>();
+		_currentChartDate = DateTime.Today;
+		_minDate = DateTime.Today;
+	}
 
 	#region Command Methods
 
@@ -411,7 +434,7 @@ public class LocationViewModel : BaseViewModel, ITabBarNavigationAware, INavigat
 		_lastLastRoutesUpdated = DateTime.Now;
 
 		// Only the four most recent trips are listed.
-		Route[]? routes = await DataStorage.ListRoutesAsync(order: OrderType.Descending, pageIndex: 0, pageSize: 4);
+		Route[]? routes = await DataStorage.ListRoutesAsync(null, null, OrderType.Descending, 0, 4);
 
 		if (routes == null)
 		{
@@ -784,7 +807,7 @@ public class LocationViewModel : BaseViewModel, ITabBarNavigationAware, INavigat
 		var statistics = new ChartRecord
 		{
 			Date = date,
-			Value = Units == ChartUnits.Distance ? Math.Round(distance, 0) : Units == ChartUnits.Time ? time : routes,
+			Value = Units == ChartUnits.Kilometers ? Math.Round(distance, 0) : Units == ChartUnits.Time ? time : routes,
 			TotalDistance = distance,
 			TotalTime = TimeSpan.FromMilliseconds(time),
 			TotalRoutes = routes,

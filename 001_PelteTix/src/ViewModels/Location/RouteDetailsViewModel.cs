@@ -17,6 +17,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.HereMaps;
 using Rectangle = Xamarin.Forms.Rectangle;
 
+using IRoute = PelteTix.Models.IRoute;
 namespace PelteTix.ViewModels.Location
 {
 	public class RouteDetailsViewModel : BaseViewModel, ICancelablePage, INavigationAware

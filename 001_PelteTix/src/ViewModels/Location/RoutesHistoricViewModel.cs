@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using PelteTix.Commands;
-using PelteTix.Contracts;
 using PelteTix.Controls;
 using PelteTix.Helpers;
 using PelteTix.I18N.Resources;

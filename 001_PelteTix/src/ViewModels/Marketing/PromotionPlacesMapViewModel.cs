@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms.HereMaps;
 using PelteTix.Commands;
-using PelteTix.Extractor;
 using PelteTix.Helpers;
 using PelteTix.Interfaces;
 using PelteTix.Mvvm;

@@ -78,7 +78,7 @@ namespace PelteTix.ViewModels.MyCar
 		public bool CanSubmit => !IsBusy &&
 		                         (InsuranceCompanyIndex > 0 || InsuranceHelper.InsuranceCompanies.Count <= 1) &&
 		                         InsuranceExpiration > 0 &&
-		                         InsuranceType != InsuranceType.None &&
+		                         InsuranceType != InsuranceType.Unknown &&
 		                         FuelTypeIndex != 0;
 
 		public int InsuranceCompanyIndex

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using PelteTix.Commands;
-using PelteTix.Contracts;
 using PelteTix.Controls;
 using PelteTix.Helpers;
 using PelteTix.I18N.Resources;

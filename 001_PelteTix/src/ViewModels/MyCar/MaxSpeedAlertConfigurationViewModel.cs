@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using PelteTix.Commands;
-using PelteTix.Contracts;
 using PelteTix.Controls;
 using PelteTix.Extensions;
 using PelteTix.Helpers;

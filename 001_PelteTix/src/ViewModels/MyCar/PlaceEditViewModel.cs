@@ -3,7 +3,8 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.ComponentModel;
 
-using static PelteTix.Services.Analytics;
+using PelteTix.Services.Analytics;
+using IPlace = PelteTix.Interfaces.IPlace;
 using PelteTix.Mvvm;
 using PelteTix.Models;
 using PelteTix.Commands;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 
-using static PelteTix.Services.Analytics;
+using PelteTix.Services.Analytics;
 using PelteTix.Commands;
 using PelteTix.Helpers;
 using PelteTix.Interfaces;

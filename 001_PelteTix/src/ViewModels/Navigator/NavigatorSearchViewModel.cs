@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using PelteTix.I18N.Resources;
 using PelteTix.Interfaces;
 using Xamarin.Forms.HereMaps;
+using IPlace = Xamarin.Forms.HereMaps.IPlace;
 
 namespace PelteTix.ViewModels.Navigator
 {
@@ -110,8 +111,8 @@ namespace PelteTix.ViewModels.Navigator
 
         public ObservableCollection<NavigatorSearchHistoricSubList> HistoricList { get; } = new ObservableCollection<NavigatorSearchHistoricSubList>
         {
-            new NavigatorSearchHistoricSubList(Services.Settings.Current.NavigatorFavorites),
-            new NavigatorSearchHistoricSubList(Services.Settings.Current.NavigatorSearchHistoric, showCount: true)
+            new NavigatorSearchHistoricSubList(Services.Settings.Current.NavigatorFavorites, false),
+            new NavigatorSearchHistoricSubList(Services.Settings.Current.NavigatorSearchHistoric, true)
         };
 
         public bool IsNotWorking

@@ -15,6 +15,7 @@ using PelteTix.Views.Navigator;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.HereMaps;
+using IRoute = Xamarin.Forms.HereMaps.IRoute;
 
 namespace PelteTix.ViewModels.Navigator
 {
@@ -988,7 +989,7 @@ namespace PelteTix.ViewModels.Navigator
             var (placeLocation, error) = result;
 
             // The POI name is always used. The address is left empty when reverse geocoding fails.
-            this.SetNewPlace(error == RequestError.Success
+            this.SetNewPlace(error == RequestError.None
                             ? new NavigatorPlaceModel(poi.Info.Coordinates, poi.Info.GetField(LocationInfoField.Name), placeLocation.Address)
                             // @Work Around: If no results where found, fill the name of POI.
                             : new NavigatorPlaceModel(poi.Info.Coordinates, poi.Info.GetField(LocationInfoField.Name), string.Empty));
@@ -1029,7 +1030,7 @@ namespace PelteTix.ViewModels.Navigator
                 var result = await PlacesSearch.ReverseGeocodeRequest(geoCoordinates).ExecuteAsync();
                 var (placeLocation, error) = result;
 
-                if (error == RequestError.Success)
+                if (error == RequestError.None)
                 {
                     this.SetNewPlace(new NavigatorPlaceModel(geoCoordinates, placeLocation.Address.Street, placeLocation.Address));
                 }

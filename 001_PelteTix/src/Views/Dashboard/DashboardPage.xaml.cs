@@ -6,7 +6,6 @@ using PelteTix.Helpers;
 using PelteTix.I18N.Resources;
 using PelteTix.Interfaces;
 using PelteTix.Models;
-using PelteTix.Models.Messages;
 using PelteTix.Services;
 using PelteTix.Services.Analytics;
 using PelteTix.Views.Dashboard.Widgets;

@@ -8,7 +8,7 @@ namespace PelteTix.Views.DeviceRegistration
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CarObdPortGenericPage : Controls.FakeModalPage
     {
-        public CarObdPortGenericPage(UserRegistration.CarRegistrationModel newCar)
+        public CarObdPortGenericPage(PelteTix.UserRegistration.CarRegistrationModel newCar)
         {
             InitializeComponent();
 

@@ -14,7 +14,6 @@ using PelteTix.ViewModels.Location;
 
 namespace PelteTix.Views.Location
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LocationPage : CustomPage, ITabBarNavigationAware
     {
         #region DataTemplates
@@ -24,7 +23,7 @@ namespace PelteTix.Views.Location
         /// the list can call it once per realized row; bindings resolve against the route item set
         /// as the row's binding context.
         /// </summary>
-        internal object LoadDataTemplate()
+        internal object LoadLastRouteTemplate()
         {
             #region FakeViewCell
             FakeViewCell __fakeViewCell = new FakeViewCell();
@@ -37,7 +36,7 @@ namespace PelteTix.Views.Location
             // The grid ignores touches so taps fall through to the transparent button added over
             // it last, which opens the route details.
             __messageLayout.SetValue(VisualElement.InputTransparentProperty, true);
-            __messageLayout.SetValue(Layout.PaddingProperty, Theme.SmallCellPadding);
+            __messageLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, Theme.SmallCellPadding);
             __messageLayout.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
             __messageLayout.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
             __messageLayout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace PelteTix.Views.Location
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LocationPage : Controls.CustomPage, ITabBarNavigationAware
     {
         private DataTemplate CreateChartDataMarkerLabelTemplate()

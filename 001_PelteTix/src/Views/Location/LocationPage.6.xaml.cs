@@ -9,7 +9,7 @@ namespace PelteTix.Views.Location
 {
     public partial class LocationPage : CustomPage, ITabBarNavigationAware
     {
-        protected object LoadDataTemplate()
+        protected object LoadTooltipTemplate()
         {
             var spacing = Theme.MinimumSpacing;
 

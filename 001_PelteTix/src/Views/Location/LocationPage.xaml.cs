@@ -15,6 +15,9 @@ namespace PelteTix.Views.Location
         public LocationPage()
         {
             InitializeComponent();
+            BindableLayout.SetItemTemplate(LastRoutesList, new DataTemplate(LoadLastRouteTemplate));
+            StatisticsSeries.TooltipTemplate = new DataTemplate(LoadTooltipTemplate);
+            StatisticsSeries.DataMarker = new Syncfusion.SfChart.XForms.ChartDataMarker { ShowLabel = true, LabelTemplate = CreateChartDataMarkerLabelTemplate() };
             
             // Grows with screen height above 568 units and is capped at 250: 568 or less gives
             // 150, 667 gives 249, 700 gives 250.

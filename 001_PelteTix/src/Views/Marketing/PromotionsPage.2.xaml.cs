@@ -2,6 +2,7 @@ using PelteTix.Controls;
 using PelteTix.Converters;
 using PelteTix.Helpers;
 using PelteTix.I18N.Resources;
+using PelteTix.Models;
 using PelteTix.ViewModels.Marketing;
 using PelteTix.Views;
 using Syncfusion.ListView.XForms;
@@ -13,6 +14,46 @@ namespace PelteTix.Views.Marketing
 {
   public partial class PromotionsPage : CustomPage
   {
+    private PromotionsViewModel ViewModel;
+    private ScrollView PromotionsTagsContainer;
+    private SfListView PromotionsListView;
+    private SfPullToRefresh ListTab;
+    private HereMapView MapView;
+    private CustomButton MapCompassButton, MapCenterButton, MapModeButton;
+    private SlideUpPanel SlidePanel;
+    private BoxView LastHeaderElement;
+    private Grid MapTab;
+    private CustomActivityIndicator ActivityIndicator;
+
+    private object CreatePromotionTagView() => new PromotionTagTemplate { root = this }.LoadDataTemplate();
+
+    private object CreateListFooterView() => new SpacerTemplate { root = this }.LoadDataTemplate();
+
+    private object CreatePromotionItemView() => LoadDataTemplate().CreateContent();
+
+    /// <summary>
+    /// One promotion of the chosen place in the map panel: its title and synopsis; a tap opens it.
+    /// </summary>
+    private object CreatePlacePromotionView()
+    {
+      var title = new Label { FontFamily = Theme.BoldFontFamily };
+      title.SetBinding(Label.TextProperty, nameof(PromotionExcerptModel.Title));
+      var synopsis = new Label { TextColor = Theme.SecondaryText, Style = (Style)Application.Current.Resources["SmallLabelStyle"] };
+      synopsis.SetBinding(Label.TextProperty, nameof(PromotionExcerptModel.Synopsis));
+      var tap = new TapGestureRecognizer { Command = ViewModel.SelectPromotionCommand };
+      tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+      var layout = new StackLayout
+      {
+        Spacing = Theme.MinimumSpacing,
+        Padding = Theme.SmallCellPadding,
+        BackgroundColor = Theme.CardBackgroundColor,
+        Margin = Theme.SmallBottomPadding,
+        Children = { title, synopsis }
+      };
+      layout.GestureRecognizers.Add(tap);
+      return layout;
+    }
+
     /// <summary>
     /// Builds the page in code; converters and styles go into Resources first so later bindings and
     /// templates can resolve them.
@@ -69,7 +110,7 @@ namespace PelteTix.Views.Marketing
       });
       Resources.Add("MapModeButtonStyle", mapModeButtonStyle);
 
-      SetBinding(RootPage.BadgeEnabledProperty, "Badge");
+      this.SetBinding(RootPage.BadgeEnabledProperty, "Badge");
       BackgroundColor = Theme.DashboardBackgroundColor;
       Title = AppTexts.MarketingPromotions_PageTitle;
       viewModel.PropertyChanged += ViewModel_OnPropertyChanged;
@@ -133,7 +174,7 @@ namespace PelteTix.Views.Marketing
         VerticalOptions = LayoutOptions.CenterAndExpand,
         HorizontalOptions = LayoutOptions.CenterAndExpand
       };
-      errorInfoLabel.SetValue(Layout.PaddingProperty, Theme.StandardPadding);
+      errorInfoLabel.SetValue(Xamarin.Forms.Layout.PaddingProperty, Theme.StandardPadding);
       errorInfoLabel.SetBinding(VisualElement.IsVisibleProperty, "PromotionsList.IsEmpty");
       errorInfoLabel.SetBinding(ErrorInfoLabel.IsErrorProperty, "PromotionsList.HasError");
       errorInfoLabel.SetValue(ErrorInfoLabel.ErrorTextProperty, AppTexts.MarketingPromotions_Loading_Error);

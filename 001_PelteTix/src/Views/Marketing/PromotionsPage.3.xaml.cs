@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 namespace PelteTix.Views.Marketing
 {
     [XamlFilePathAttribute("Views\\Marketing\\PromotionsPage.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PromotionsPage : Controls.CustomPage
     
     {

@@ -8,6 +8,8 @@ namespace PelteTix.Views.Marketing
     {
         private sealed partial class PromotionTagTemplate
         {
+            internal PromotionsPage root;
+
             internal object LoadDataTemplate()
             {
                 var button = new CustomButton();

@@ -8,7 +8,6 @@ namespace PelteTix.Views.Marketing
     /// <summary>
     /// Page to show the promotions list page.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PromotionsPage : CustomPage
     {
         /// <summary>

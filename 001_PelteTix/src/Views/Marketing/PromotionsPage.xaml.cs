@@ -366,7 +366,7 @@ namespace PelteTix.Views.Marketing
         private async void PromotionTag_OnClicked(object sender, EventArgs e)
         {
             // Scrolls the tapped tag into the middle of the tag strip.
-            await PromotionsTagsContainer.ScrollToAsync(sender as Element, ScrollToPosition.Center, true);
+            await PromotionsTagsContainer.ScrollToAsync(sender as Element, Xamarin.Forms.ScrollToPosition.Center, true);
         }
 
         #endregion

@@ -22,7 +22,7 @@ namespace PelteTix.Views.MyCar
         {
             // Both counts as a kilometer limit, so it shows this and the date field together; null
             // gives false.
-            return value is CheckupLimitType checkupLimitType && (checkupLimitType == CheckupLimitType.KM || checkupLimitType == CheckupLimitType.Both);
+            return value is CheckupLimitType checkupLimitType && (checkupLimitType == CheckupLimitType.Kilometers || checkupLimitType == CheckupLimitType.Both);
         }
     }
 

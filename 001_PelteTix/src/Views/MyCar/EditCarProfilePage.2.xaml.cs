@@ -8,10 +8,12 @@ namespace PelteTix.Views.MyCar
     using PelteTix.ViewModels.MyCar;
     using Xamarin.Forms;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditCarProfilePage : FakeModalPage
     {
-        public EditCarProfilePage()
+        private MaterialEntry LicensePlateEntry, MileageEntry, ModelEntry, YearEntry;
+        private MaterialPicker MakerPicker, ModelPicker, YearPicker, InsuranceCompanyPicker;
+
+        private EditCarProfilePage()
         {
             InitializeComponent();
             Title = I18N.Resources.AppTexts.EditCarProfile_PageTitle;

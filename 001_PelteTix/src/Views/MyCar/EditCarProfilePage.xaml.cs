@@ -1,13 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using PelteTix.Models;
-using PelteTix.Utils;
-using PelteTix.Analytics;
-using PelteTix.Resources;
 using PelteTix.Controls;
 using PelteTix.Services;
-using PelteTix.Globals;
-using PelteTix.Database.Model;
 using PelteTix.ViewModels.MyCar;
 using PelteTix.Helpers;
 
@@ -16,10 +11,8 @@ namespace PelteTix.Views.MyCar
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditCarProfilePage : FakeModalPage
     {
-        public EditCarProfilePage(CarInfoModel carModel)
+        public EditCarProfilePage(CarInfoModel carModel) : this()
         {
-            InitializeComponent();
-
             ViewModel.SetData(carModel);
 
             // With zero or one insurer there is nothing to choose, so the picker stays hidden.

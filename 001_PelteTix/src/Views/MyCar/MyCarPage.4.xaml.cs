@@ -6,8 +6,6 @@ using PelteTix.Extensions;
 using PelteTix.I18N;
 using PelteTix.I18N.Resources;
 using PelteTix.Models;
-using PelteTix.Services.Api;
-using PelteTix.Managers;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -15,62 +13,6 @@ using FormattedString = Xamarin.Forms.FormattedString;
 
 namespace PelteTix.Views.MyCar
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class MyCarPage : CustomPage
-	{
-		public MyCarPage()
-		{
-			InitializeComponent();
-		}
-		
-		protected override void OnAppearing()
-		{
-			base.OnAppearing();
-
-			if (PlateRecognitionManager.IsLicensePlateDetected)
-			{
-				// Reset the flag so the Data tab is forced only once after a detection, not on
-				// every return to the page.
-				PlateRecognitionManager.IsLicensePlateDetected = false;
-				Tabs.SelectedTab = Data;
-			}
-			
-			// Subscribed here and removed in OnDisappearing, so the handler is attached once per
-			// visible period.
-			Tabs.PropertyChanged += TabsOnPropertyChanged;
-		}
-
-		protected override void OnDisappearing()
-		{
-			base.OnDisappearing();
-			Tabs.PropertyChanged -= TabsOnPropertyChanged;
-		}
-
-		private void TabsOnPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
-		{
-			if (propertyChangedEventArgs.PropertyName == "SelectedTab")
-			{
-				// The analyze button is shown only while the Checkups tab is selected.
-				analyzeButton.IsVisible = Tabs.SelectedTab == Checkups;
-			}
-		}
-
-		protected async void OnAnalyzeClicked(object sender, EventArgs e)
-		{
-			await Navigation.PushAsync(new PlateRecognitionPage());
-		}
-
-		protected async void OnEditCarInfoClicked(object sender, EventArgs e)
-		{
-			// Los datos deben estar cargados para poder editar
-			if (UserManager.CarInfo != null)
-			{
-				// The form is bound to UserManager.CarInfo itself.
-				await Navigation.PushModalAsync(new CarInfoFormPage() {BindingContext = UserManager.CarInfo}, true);
-			}
-		}
-	}
-	
 	class CarInfoBrandAndModelConverter : BaseValueConverter
 	{
 		public override object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -12,6 +12,8 @@ namespace PelteTix.Views.MyCar
     {
         private sealed partial class fc
         {
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds one check row; the cell's binding context is the check itself, so every "."
             /// binding below passes the whole check to a converter.
@@ -74,7 +76,7 @@ namespace PelteTix.Views.MyCar
                 Label warningLabel = new Label();
                 // Registered in the cell's own scope so lookups by this name find this row's
                 // warning label rather than another row's.
-                nameScope.RegisterName("MySelf", warningLabel);
+                ((Xamarin.Forms.Internals.INameScope)nameScope).RegisterName("MySelf", warningLabel);
                 if (warningLabel.StyleId == null)
                 {
                     warningLabel.StyleId = "MySelf";

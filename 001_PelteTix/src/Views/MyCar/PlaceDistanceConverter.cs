@@ -4,6 +4,7 @@ using PelteTix.Models;
 using System;
 using System.Globalization;
 using Xamarin.Forms.HereMaps;
+using IPlace = PelteTix.Interfaces.IPlace;
 
 namespace PelteTix.Views.MyCar
 {

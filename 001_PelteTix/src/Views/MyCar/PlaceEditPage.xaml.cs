@@ -1,4 +1,5 @@
 using PelteTix.Controls;
+using PelteTix.Interfaces;
 using PelteTix.Models;
 using PelteTix.ViewModels.MyCar;
 using Xamarin.Forms;

@@ -13,7 +13,6 @@ using PelteTix.Views.Location;
 
 namespace PelteTix.Views.MyCar
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SearchRepairShopsPage : CustomPage
     {
         private SearchRepairShopsViewModel ViewModel;

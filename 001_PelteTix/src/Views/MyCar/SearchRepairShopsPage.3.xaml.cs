@@ -12,9 +12,10 @@ using Xamarin.Forms.Xaml;
 
 namespace PelteTix.Views.MyCar
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SearchRepairShopsPage : CustomPage
 	{
+		private object LoadFooterTemplate() => CreateNoResultsTemplate().CreateContent();
+
 		private static DataTemplate CreateNoResultsTemplate()
 		{
 			// Each inflation of the template builds its own label.

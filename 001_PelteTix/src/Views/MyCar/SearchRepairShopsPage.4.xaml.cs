@@ -12,19 +12,10 @@ namespace PelteTix.Views.MyCar
 {
     public partial class SearchRepairShopsPage : CustomPage
     {
-        protected override async void OnAppearing()
-        {
-            ServiceLocator.Instance.GoogleAnalyticsService.TrackPage(GetType().Name);
-
-            (BindingContext as SearchRepairShopsViewModel)?.LoadSearchResultsCommand.Execute(null);
-
-            base.OnAppearing();
-        }
-
         /// <summary>
         /// Builds one repair shop cell in code; every binding path resolves against the shop item.
         /// </summary>
-        private object LoadRepairShopTemplate()
+        private object LoadResultItemTemplate()
         {
             var layout = new StackLayout
             {

@@ -18,11 +18,6 @@ namespace PelteTix.Views.MyCar
     {
         private bool _working = false;
 
-        public SearchRepairShopsPage()
-        {
-            InitializeComponent();
-        }
-
         private async void ViewModel_OnSelectedShopUpdated(object sender, EventArgs e)
         {
             // Updates that arrive while an earlier one is still waiting or hiding the panel are

@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace PelteTix.Views.Navigator
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NavigatorSearchPage : FakeModalPage
     {
         /// <summary>

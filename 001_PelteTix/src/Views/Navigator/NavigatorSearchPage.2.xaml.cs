@@ -2,16 +2,9 @@ using PelteTix.Controls;
 using PelteTix.Converters;
 using PelteTix.Helpers;
 using PelteTix.I18N.Resources;
-using PelteTix.Models.Navigator.Here;
-using PelteTix.Navigation;
-using PelteTix.Notifier;
 using PelteTix.Services;
-using PelteTix.Services.Navigator;
-using PelteTix.Services.Navigator.Here;
 using PelteTix.ViewModels.Navigator;
-using PelteTix.Views.Info;
 using Syncfusion.ListView.XForms;
-using Syncfusion.XForms.Graphics;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -69,7 +62,7 @@ namespace PelteTix.Views.Navigator
 
             var itemCellGridStyle = new Style(typeof(Grid));
             itemCellGridStyle.Setters.Add(new Setter { Property = Grid.ColumnSpacingProperty, Value = Theme.SmallSpacing });
-            itemCellGridStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = searchCellPadding });
+            itemCellGridStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = searchCellPadding });
             Resources.Add("ItemCellGridStyle", itemCellGridStyle);
 
             var mainLabelStyle = new Style(typeof(Label))

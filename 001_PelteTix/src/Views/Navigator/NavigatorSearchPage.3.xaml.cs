@@ -1,11 +1,8 @@
-using PelteTix.ViewModels.Dialogs;
 using PelteTix.ViewModels.Navigator;
-using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace PelteTix.Views.Navigator
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NavigatorSearchPage : Controls.FakeModalPage
     {
         /// <summary>

@@ -6,25 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace PelteTix.Views.Navigator
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NavigatorSearchPage : FakeModalPage
     {
-        public NavigatorSearchPage()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
-        /// Looks in this page's resources first, then in the application's. A key found in neither
-        /// throws KeyNotFoundException from the application indexer instead of returning null.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
-        }
-
         /// <summary>
         /// Each call builds a new cell with its own views, so no instance is shared between rows.
         /// </summary>

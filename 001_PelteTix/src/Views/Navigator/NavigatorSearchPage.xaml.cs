@@ -12,7 +12,7 @@ namespace PelteTix.Views.Navigator
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NavigatorSearchPage : Controls.FakeModalPage
     {
-        public NavigatorSearchPage(GeoCoordinates center, GeoCoordinates currentPosition, string hint, Action<NavigatorSearchResult> callback = null)
+        public NavigatorSearchPage(GeoCoordinates center, GeoCoordinates currentPosition, string hint = null, Action<NavigatorSearchResult> callback = null)
         {
             InitializeComponent();
             ViewModel.Init(center, currentPosition, hint, callback);

@@ -1,37 +1,9 @@
-#pragma warning disable
-using System.Collections.Generic;
 using Xamarin.Forms;
 
 namespace PelteTix.Views.Navigator
 {
-    [Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\Navigator\\NavigatorSearchPage.xaml")]
-    [Xamarin.Forms.Xaml.XamlCompilationAttribute(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class NavigatorSearchPage : PelteTix.Controls.FakeModalPage
-    {
-        private void InitializeComponent()
-        {
-            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(NavigatorSearchPage));
-
-            _BackgroundGrid = (Xamarin.Forms.Grid)this.FindByName("BackgroundGrid");
-            _ContentGrid = (Xamarin.Forms.Grid)this.FindByName("ContentGrid");
-            _CloseButton = (PelteTix.Controls.TextureButton)this.FindByName("CloseButton");
-            _CloseButtonImage = (PelteTix.Controls.TintedImage)this.FindByName("CloseButtonImage");
-            _SearchBar = (PelteTix.Controls.ClearEntry)this.FindByName("SearchBar");
-            _ResultList = (Syncfusion.SfListView.XForms.SfListView)this.FindByName("ResultList");
-        }
-    }
-}
-namespace PelteTix.Views.Navigator
-{
     public partial class NavigatorSearchPage
     {
-        private global::Xamarin.Forms.Grid _BackgroundGrid;
-        private global::Xamarin.Forms.Grid _ContentGrid;
-        private global::PelteTix.Controls.TextureButton _CloseButton;
-        private global::PelteTix.Controls.TintedImage _CloseButtonImage;
-        private global::PelteTix.Controls.ClearEntry _SearchBar;
-        private global::Syncfusion.SfListView.XForms.SfListView _ResultList;
-
         private Xamarin.Forms.DataTemplate CreateResultItemTemplate()
         {
             return new Xamarin.Forms.DataTemplate(CreateResultItemCell);
@@ -105,22 +77,6 @@ namespace PelteTix.Views.Navigator
             itemGrid.Children.Add(textStack);
 
             return new ViewCell { View = itemGrid };
-        }
-
-        /// <summary>
-        /// Looks in the page's own resources first, then the application's, so a page-level style
-        /// overrides a shared one with the same key. A key found in neither throws
-        /// KeyNotFoundException rather than returning null, so a missing style or converter fails
-        /// as soon as a row is built.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            object value;
-            if (Resources != null && Resources.TryGetValue(key, out value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            throw new KeyNotFoundException($"StaticResource not found for key {key}");
         }
     }
 }

@@ -18,13 +18,13 @@ namespace PelteTix.Views.Profile
             InitializeComponent();
         }
 
-        private void ListView_SwipeStarted(object sender, SwipeStartedEventArgs e)
+        private void ListView_SwipeStarted(object sender, Syncfusion.ListView.XForms.SwipeStartedEventArgs e)
         {
             // Cleared as each swipe begins, so a click before the swipe ends deletes nothing.
             _swipedItem = null;
         }
 
-        private void ListView_SwipeEnded(object sender, SwipeEndedEventArgs e)
+        private void ListView_SwipeEnded(object sender, Syncfusion.ListView.XForms.SwipeEndedEventArgs e)
         {
             // The delete button in the swipe template has no binding to its row, so the item a
             // finished swipe lands on is kept here for the click handler.

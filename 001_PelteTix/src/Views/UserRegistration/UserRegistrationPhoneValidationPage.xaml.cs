@@ -5,6 +5,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using PelteTix.Helpers;
+using PelteTix.Controls;
 
 namespace PelteTix.Views.UserRegistration
 {

@@ -12,6 +12,9 @@ namespace PelteTix.Views.WifiOnly
 {
     public partial class WifiZoneRootPage : CustomPage
     {
+        private WifiZoneViewModel ViewModel;
+        private Switch OnOffSwitch;
+
         /// <summary>
         /// Builds the whole page in code; ViewModel is assigned before BindingContext and the
         /// bindings that name it as source.

@@ -1,6 +1,6 @@
 using PelteTix.Controls;
 using PelteTix.I18N.Resources;
-using PelteTix.Services.PlatformSpecific;
+using static PelteTix.Services.PlatformSpecific;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -10,6 +10,10 @@ namespace PelteTix.Views.WifiZone
 {
 	public partial class WifiZonePage : FakeModalPage
 	{
+		private WifiZoneViewModel ViewModel;
+		private Switch OnOffSwitch;
+		private BannerView Banner;
+
 		/// <summary>
 		/// Builds the page in code; named elements are registered before binding so lookups by name
 		/// resolve.

@@ -5,6 +5,7 @@ using PelteTix.Droid.Helpers;
 using Xamarin.Forms.Platform.Android;
 using PickerRenderer = Xamarin.Forms.Platform.Android.AppCompat.PickerRenderer;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Picker), typeof(PelteTix.Droid.Renderers.Material.BorderlessPickerRenderer))]
 namespace PelteTix.Droid.Renderers.Material
 {
     /// <summary>

@@ -10,6 +10,7 @@ using TimePickerRenderer = Xamarin.Forms.Platform.Android.TimePickerRenderer;
 using XFTextAlignment = Xamarin.Forms.TextAlignment;
 using AndroidTextAlignment = Android.Views.TextAlignment;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(PelteTix.Controls.BorderlessTimePicker), typeof(PelteTix.Droid.Renderers.Material.BorderlessTimePickerRenderer))]
 namespace PelteTix.Droid.Renderers.Material
 {
     /// <summary>

@@ -4,8 +4,6 @@ using PelteTix.Interfaces;
 using PelteTix.Models;
 using PelteTix.Services;
 using PelteTix.Services.Analytics;
-using PelteTix.Services.HereMaps.TPEG;
-using PelteTix.Services.Http;
 using PelteTix.ViewModels.Dashboard.Widgets;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -22,8 +20,8 @@ namespace PelteTix.Views.Dashboard.Widgets
             Banner.Analytics = ( PageName.Dashboard, ButtonLabel.Banner );
 
             // Groups and format codes come from tenant configuration and are set once.
-            Banner.BannerGroups = Models.Tenant.DashboardAdvertisementGroups;
-            Banner.BannerFormatCodes = Models.Tenant.DashboardBannerFormatCodes;
+            Banner.BannerGroups = Tenant.DashboardAdvertisementGroups;
+            Banner.BannerFormatCodes = Tenant.DashboardBannerFormatCodes;
 
         }
 

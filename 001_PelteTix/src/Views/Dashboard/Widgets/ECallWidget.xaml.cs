@@ -1,5 +1,4 @@
 using PelteTix.Controls;
-using PelteTix.Helpers.Data;
 using PelteTix.ViewModels.Dashboard.Widgets;
 using Xamarin.Forms.Xaml;
 

@@ -1,0 +1,45 @@
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: hosts the Forms Application on the host's screen.
+using System;
+using System.Reflection;
+using Android.Host;
+using Android.OS;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class FormsAppCompatActivity : global::Android.Support.V7.App.AppCompatActivity
+    {
+        Application application;
+        bool started, paused;
+
+        protected override void OnCreate(Bundle savedInstanceState) => base.OnCreate(savedInstanceState);
+
+        protected void LoadApplication(Application application)
+        {
+            this.application = application ?? throw new ArgumentNullException(nameof(application));
+            Application.Current = application;
+            Screen.Attach(this, application);
+            if (!started) { started = true; application.SendStart(); }
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+            if (paused) return;
+            paused = true;
+            application?.SendSleep();
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            if (!paused) return;
+            paused = false;
+            application?.SendResume();
+        }
+
+        public override void OnBackPressed()
+        {
+            if (!Screen.BackKey()) base.OnBackPressed();
+        }
+    }
+}
