@@ -42,7 +42,7 @@ namespace Xamarin.Forms
         /// <summary>The app's assemblies: those loaded, and those the app assembly references.</summary>
         public Assembly[] GetAssemblies()
         {
-            var all = AppDomain.CurrentDomain.GetAssemblies().ToDictionary(a => a.FullName, a => a);
+            var all = AppDomain.CurrentDomain.GetAssemblies().GroupBy(a => a.FullName).ToDictionary(g => g.Key, g => g.First());
             var pending = new Stack<Assembly>(all.Values.Where(a => !IsFramework(a.GetName())));
             while (pending.Count > 0)
                 foreach (var name in pending.Pop().GetReferencedAssemblies())

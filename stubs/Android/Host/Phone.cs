@@ -27,6 +27,8 @@ namespace Android.Host
             var launcher = types.First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Looper.Main.Invoke(() =>
             {
+                // A restart ends the running app as the system does: it goes to the background first.
+                if (Activity != null && !InBackground) Activity.Pause();
                 Activity = null; messaging = null; InBackground = false; OpenDialogs.Clear();
                 App = (Application)Create(appType);
                 Application.Context = App;
