@@ -39,6 +39,7 @@ namespace PelteTix.Droid
 
         private static void SetTenant()
         {
+            PelteTixApi.EnterpriseKey = "PTX-ES-7F3A21";
             Tenant.DefaultLanguage = "en";
             Tenant.BrandName = "PelteTix";
             Tenant.ProductName = "PelteTix Connect";
@@ -55,8 +56,8 @@ namespace PelteTix.Droid
             Tenant.InternationalPhoneCode = "+34";
             Tenant.EmergencyPhoneNumber = "112";
             Tenant.SupportPhone = "900 100 200";
-            Tenant.WifiDataUsagePercentageWarningFirstThreshold = 80;
-            Tenant.WifiDataUsagePercentageWarningSecondThreshold = 95;
+            Tenant.WifiDataUsagePercentageWarningFirstThreshold = 0.80; // fractions: DeviceWifiStatus compares used / size
+            Tenant.WifiDataUsagePercentageWarningSecondThreshold = 0.95;
             Tenant.FunnySeparator = " · ";
             Tenant.DefaultMapCenterLatitude = 40.4168;
             Tenant.DefaultMapCenterLongitude = -3.7038;
@@ -67,7 +68,8 @@ namespace PelteTix.Droid
             Tenant.CheckupsKilometers = 1000;
             Tenant.PromotionsImageCacheValidity = TimeSpan.FromDays(1);
             Tenant.NavigatorIconsCacheValidity = TimeSpan.FromDays(7);
-            Tenant.MarketingPromotionsImageRatio = 16.0 / 9.0;
+            Tenant.MarketingPromotionsImageRatio = 9.0 / 16.0; // height / width: the code multiplies the width by it
+            Tenant.MarketingPromotionsLastDaysThreshold = TimeSpan.FromDays(3);
             Tenant.MarketingPromotionsMapRadius = 10;
             Tenant.QrScanTimeout = 60;
             Tenant.FirstnameMaxLength = 50;
@@ -101,8 +103,11 @@ namespace PelteTix.Droid
             Tenant.ValidEmailRegEx = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
             Tenant.ValidPasswordRegEx = new Regex(@"^(?=.*[A-Za-z])(?=.*\d).{8,32}$");
             Tenant.ValidWifiPasswordRegEx = new Regex(@"^[\x20-\x7E]{8,63}$");
+            Tenant.ValidRegistrationPhoneRegEx = new Regex(@"^(\+\d{1,3})?\d{9}$");
             Tenant.DashboardAdvertisementGroups = new[] { "DASHBOARD" };
             Tenant.DashboardBannerFormatCodes = new[] { "BANNER" };
+            Tenant.BannerRefreshInterval = TimeSpan.FromMinutes(5);
+            Tenant.BannersImageCacheValidity = TimeSpan.FromDays(1);
             Tenant.DashboardInterstitialFormatCodes = new[] { "INTERSTITIAL" };
             Tenant.MyCarBannerFormatCodes = new[] { "BANNER" };
             Tenant.MyCarBaseBannerGroups = new[] { "MYCAR" };

@@ -30,6 +30,9 @@ namespace FFImageLoading
             }
         }
 
+        /// <summary>How many images the memory cache holds.</summary>
+        public int MemoryCacheCount { get { lock (_memoryCache) return _memoryCache.Count; } }
+
         public void InvalidateMemoryCache()
         {
             lock (_memoryCache) _memoryCache.Clear();

@@ -143,7 +143,6 @@ namespace Xamarin.Forms.HereMaps
                     _route = (Route)result.Route;
                     _progress = 0;
                     (_, along) = _route.Line.Project(position);
-                    CurrentManeuver = null;
                     RouteUpdated?.Invoke(this, _route);
                 }
                 RerouteEnd?.Invoke(this, result);

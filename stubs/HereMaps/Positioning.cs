@@ -139,17 +139,18 @@ namespace Xamarin.Forms.HereMaps
     }
 
     /// <summary>
-    /// While active, it checks the device's fix a few times a second and, when it moved, updates the
-    /// position on the UI thread: the navigation manager first, then PositionUpdated.
+    /// While active, it checks the device's fix a few times a second and, when it moved (or once a second,
+    /// as a receiver repeats its fix), updates the position on the UI thread: the navigation manager first,
+    /// then PositionUpdated.
     /// </summary>
     class Positioning : IPositioningManager
     {
-        internal static readonly Positioning Current = new Positioning();
         static readonly GeoPosition Invalid = new GeoPosition(null);
+        internal static readonly Positioning Current = new Positioning();
 
         Timer _timer;
         GeoPosition _last = Invalid;
-        DateTime _lastTime;
+        DateTime _lastTime, _reported;
 
         public bool IsActive => _timer != null;
         public GeoPosition CurrentPosition => IsActive ? _last : Invalid;
@@ -180,7 +181,7 @@ namespace Xamarin.Forms.HereMaps
             if (fix == null)
                 return;
             var coordinates = new GeoCoordinates(fix.Latitude, fix.Longitude);
-            if (coordinates == _last.Coordinates)
+            if (!Due(coordinates))
                 return;
             if (now)
                 Update(coordinates);
@@ -188,15 +189,20 @@ namespace Xamarin.Forms.HereMaps
                 Device.BeginInvokeOnMainThread(() => Update(coordinates));
         }
 
+        bool Due(GeoCoordinates coordinates) => coordinates != _last.Coordinates || DateTime.UtcNow - _reported >= TimeSpan.FromSeconds(1);
+
         void Update(GeoCoordinates coordinates)
         {
-            if (coordinates == _last.Coordinates)
+            if (!Due(coordinates))
                 return;
-            var time = DateTime.UtcNow;
-            double seconds = (time - _lastTime).TotalSeconds;
-            double speed = _last.IsValid && seconds > 0 ? Math.Min(70, _last.Coordinates.DistanceTo(coordinates) / seconds) : -1;
-            _last = new GeoPosition(coordinates, speed);
-            _lastTime = time;
+            var time = _reported = DateTime.UtcNow;
+            if (coordinates != _last.Coordinates)
+            {
+                double seconds = (time - _lastTime).TotalSeconds;
+                double speed = _last.IsValid && seconds > 0 ? Math.Min(70, _last.Coordinates.DistanceTo(coordinates) / seconds) : -1;
+                _last = new GeoPosition(coordinates, speed);
+                _lastTime = time;
+            }
             Navigation.Current.OnPosition(coordinates);
             PositionUpdated?.Invoke(this, EventArgs.Empty);
         }

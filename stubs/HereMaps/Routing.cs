@@ -251,7 +251,7 @@ namespace Xamarin.Forms.HereMaps
             {
                 var (a, b) = (points[0], points[1]);
                 double length = a.DistanceTo(b), heading = a.GetHeadingTo(b) * Math.PI / 180;
-                foreach (var side in new[] { 0.2, -0.35 })
+                foreach (var side in new[] { -0.35, 0.2 })
                 {
                     if (results.Count >= mode.ResultLimit)
                         break;

@@ -1,3 +1,4 @@
+// Part of the back-end stand-in (see Program.cs).
 using Microsoft.AspNetCore.Builder;
 
 namespace PelteTix.Server

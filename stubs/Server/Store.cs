@@ -1,3 +1,4 @@
+// Part of the back-end stand-in (see Program.cs).
 using Newtonsoft.Json.Linq;
 
 namespace PelteTix.Server

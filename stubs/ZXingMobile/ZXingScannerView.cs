@@ -25,6 +25,9 @@ namespace ZXing.Net.Mobile.Forms
         public static readonly BindableProperty IsTorchOnProperty = BindableProperty.Create(nameof(IsTorchOn), typeof(bool), typeof(ZXingScannerView), false);
         public static readonly BindableProperty ScanResultCommandProperty = BindableProperty.Create(nameof(ScanResultCommand), typeof(ICommand), typeof(ZXingScannerView));
 
+        // The host's camera (`scan FILE.png`) hands its picture to the scanners.
+        static ZXingScannerView() => global::Android.Host.DeviceState.CameraPictureChanged += (s, e) => Camera(global::Android.Host.DeviceState.CameraPicture);
+
         public event ScanResultDelegate OnScanResult;
 
         public bool IsScanning { get => (bool)GetValue(IsScanningProperty); set => SetValue(IsScanningProperty, value); }

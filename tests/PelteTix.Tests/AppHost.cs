@@ -37,6 +37,12 @@ namespace PelteTix.Tests
                         Environment.SetEnvironmentVariable("PELTETIX_API_URL", _apiUrl);
                         Environment.SetEnvironmentVariable("PELTETIX_DATA", Path.Combine(Path.GetTempPath(), "peltetix-tests-" + Guid.NewGuid().ToString("N")));
                         Screen.Output = null;
+                        // A restart here stands for a new process, which has no heartbeat yet (the old one's timer ends with it).
+                        // Nor the old one's message subscriptions (pages of the old app would still answer).
+                        Android.Host.Phone.ProcessEnded += () => typeof(PelteTix.Services.HeartbeatService)
+                            .GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                        Android.Host.Phone.ProcessEnded += () => typeof(Xamarin.Forms.MessagingCenter)
+                            .GetMethod("ClearSubscribers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
                     }
                     return _apiUrl;
                 }

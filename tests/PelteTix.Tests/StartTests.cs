@@ -10,8 +10,7 @@ namespace PelteTix.Tests
         [Fact]
         public void AppStartsOnTheLandingFormAndLandingPageShowsTheSameForm()
         {
-            AppHost.Start();
-            var screen = Screen.WaitFor("Log in");
+            var screen = Accounts.StartOnLanding();
             Assert.StartsWith("== LoadingPage", screen);
             Assert.Contains("Button \"Create account\"", screen);
             Assert.DoesNotContain("(disabled)", screen);
@@ -26,8 +25,7 @@ namespace PelteTix.Tests
         [Fact]
         public void SleepAndResumeFollowTheAppAndConnectivityIsReadAgainOnResume()
         {
-            AppHost.Start();
-            Screen.WaitFor("Log in");
+            Accounts.StartOnLanding();
             var sleeps = 0;
             AppHost.OnUiThread(() => App.Current.Sleep += (s, e) => sleeps++);
 

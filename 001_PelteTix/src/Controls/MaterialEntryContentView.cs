@@ -42,6 +42,7 @@ namespace PelteTix.Controls
         protected MaterialEntryContentView(View input)
         {
             Input = input;
+            input.Margin = new Thickness(0, EntryMargin);
             _titleLabel = new Label { FontSize = Theme.SmallFont, TextColor = Theme.SecondaryText, IsVisible = false };
             _underline = new BoxView { HeightRequest = 1, Color = Theme.DividerColor };
             _errorLabel = new Label { FontSize = Theme.SmallFont, TextColor = Theme.Error, IsVisible = false };
@@ -141,12 +142,16 @@ namespace PelteTix.Controls
         protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
+            // An implicit style sets properties inside the base constructor, before the input exists.
+            if (Input == null)
+                return;
             if (propertyName == EntryMarginProperty.PropertyName)
                 Input.Margin = new Thickness(0, EntryMargin);
             else if (propertyName == ValidationStateProperty.PropertyName || propertyName == PlaceholderProperty.PropertyName
                      || propertyName == ErrorMessageModeProperty.PropertyName)
                 UpdateLook();
-            else if (propertyName == ValidatorProperty.PropertyName && (_touched || HasValue || ErrorMessageMode == ErrorMessageMode.Always))
+            // Validators read the binding context (e.g. UsageDayCell), so none runs before it is set.
+            else if (propertyName == ValidatorProperty.PropertyName && BindingContext != null && (_touched || HasValue || ErrorMessageMode == ErrorMessageMode.Always))
                 Validate();
             else if (propertyName == IsEnabledProperty.PropertyName)
                 Input.IsEnabled = IsEnabled;

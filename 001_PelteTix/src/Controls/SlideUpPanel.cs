@@ -13,7 +13,7 @@ namespace PelteTix.Controls
 
     /// <summary>
     /// Panel that slides up from the bottom. Shown, it shows its header (its content down to
-    /// LastHeaderElement); a swipe up opens it whole, a swipe down closes it back to the header and
+    /// LastHeaderElement); a swipe up shows it, or opens it whole when shown; a swipe down closes it back to the header and
     /// then hides it. OnShow and OnHide tell whether the user did it.
     /// </summary>
     public class SlideUpPanel : ContentView
@@ -27,7 +27,7 @@ namespace PelteTix.Controls
         public SlideUpPanel()
         {
             var up = new SwipeGestureRecognizer { Direction = SwipeDirection.Up };
-            up.Swiped += async (s, e) => { if (VisibleHeight > 0) await Open(); };
+            up.Swiped += async (s, e) => { if (VisibleHeight > 0) await Open(); else await Show(true, true); };
             var down = new SwipeGestureRecognizer { Direction = SwipeDirection.Down };
             down.Swiped += async (s, e) =>
             {
@@ -38,6 +38,19 @@ namespace PelteTix.Controls
             };
             GestureRecognizers.Add(up);
             GestureRecognizers.Add(down);
+        }
+
+        private bool _placed;
+
+        /// <summary>The panel starts shown, its header in sight, once it has its size.</summary>
+        protected override void OnSizeAllocated(double width, double height)
+        {
+            base.OnSizeAllocated(width, height);
+            if (!_placed && height > 0)
+            {
+                _placed = true;
+                Show(false);
+            }
         }
 
         public event EventHandler<bool> OnShow;

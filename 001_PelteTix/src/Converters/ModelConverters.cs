@@ -27,11 +27,11 @@ namespace PelteTix.Converters
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture) => DtcCodesHelper.CodeToAreaDescription(value as string);
     }
 
-    /// <summary>Who an invitation went to and when, e.g. "ana@example.com · 12/03/2024".</summary>
+    /// <summary>Who an invitation (the row's InvitationModel) went to: the name when known, else the e-mail.</summary>
     public class Invitation2TextConverter : BaseValueConverter
     {
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
-            value is IInvitation invitation ? $"{invitation.Value} · {invitation.SentDate.ToLocalTime().ToString("d", culture)}" : null;
+            value is InvitationModel invitation ? invitation.Name ?? invitation.Email : null;
     }
 
     /// <summary>An invitation status's name, from the InvitationStatus_* texts.</summary>

@@ -392,7 +392,7 @@ namespace PelteTix.Helpers
         public static void DeleteFromFavorites(NavigatorFavoriteItem favorite)
         {
             List<NavigatorFavoriteItem> favorites = Settings.Current.NavigatorFavorites;
-            favorites.Remove(favorite);
+            favorites.Remove(favorites.FirstOrDefault(i => i.Equals(favorite)));
             
             Settings.Current.NavigatorFavorites = favorites;
         }

@@ -68,7 +68,7 @@ namespace PelteTix.ViewModels
 				{
 					IsBusy = true;
 
-					if (MainPage is LandingPage)
+					if (MainPage is LandingPage || MainPage is LoadingPage)
 					{
 						var topPage = Navigation.NavigationStack.LastOrDefault();
 						// Sign-up opens only over an empty stack or over the login page. Any other

@@ -118,6 +118,7 @@ namespace PelteTix.Views
             base.WillAppear();
             // Tracking starts here and on resume, and stops on disappear and on sleep.
             MapServices.PositioningManager.Start();
+            HeartbeatService.Current.StartHeartbeat();
         }
 
         public override void HasDisappear()

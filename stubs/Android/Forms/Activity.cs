@@ -18,6 +18,14 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application ?? throw new ArgumentNullException(nameof(application));
             Application.Current = application;
             Screen.Attach(this, application);
+            // As on Android, a new main page replaces the whole window, modal pages included: they
+            // are gone before the new page appears.
+            application.PropertyChanging += (s, e) =>
+            {
+                if (e.PropertyName != nameof(Application.MainPage) || application.MainPage == null) return;
+                var modals = application.MainPage.Navigation;
+                while (modals.ModalStack.Count > 0) modals.PopModalAsync(false);
+            };
             if (!started) { started = true; application.SendStart(); }
         }
 

@@ -74,9 +74,11 @@ namespace Xamarin.Forms
         public void OpenUriAction(Uri uri) => Console.WriteLine("OPEN " + uri);
         public void QuitApplication() => Phone.Background();
 
+        // A timer ends with the process that started it: a restart is a new process.
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
-            void Tick() { if (callback()) Looper.Main.Post(Tick, interval); }
+            var boot = Phone.Boots;
+            void Tick() { if (boot == Phone.Boots && callback()) Looper.Main.Post(Tick, interval); }
             Looper.Main.Post(Tick, interval);
         }
 

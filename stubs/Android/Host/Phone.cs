@@ -15,6 +15,10 @@ namespace Android.Host
         public static Application App { get; private set; }
         public static Activity Activity { get; private set; }
         public static bool InBackground { get; private set; }
+        /// <summary>How many times the app's process has started.</summary>
+        public static int Boots { get; private set; }
+        /// <summary>Raised on a restart when the old process ends: what a new process would not have can go.</summary>
+        public static event Action ProcessEnded;
         public static List<Dialog> OpenDialogs { get; } = new List<Dialog>();
         static Firebase.Messaging.FirebaseMessagingService messaging;
 
@@ -29,7 +33,8 @@ namespace Android.Host
             {
                 // A restart ends the running app as the system does: it goes to the background first.
                 if (Activity != null && !InBackground) Activity.Pause();
-                Activity = null; messaging = null; InBackground = false; OpenDialogs.Clear();
+                if (App != null) ProcessEnded?.Invoke();
+                Activity = null; messaging = null; InBackground = false; OpenDialogs.Clear(); Boots++;
                 App = (Application)Create(appType);
                 Application.Context = App;
                 App.OnCreate();

@@ -354,6 +354,10 @@ namespace Android.Host
 
         static IVisualElementRenderer Renderer(Element e) => attached.TryGetValue(e, out var r) ? r as IVisualElementRenderer : null;
 
+        /// <summary>The icon a renderer put at the end of its native text field.</summary>
+        static string EndIcon(Element e) => Renderer(e)?.View is Android.Views.ViewGroup g && g.ChildCount > 0
+            && g.GetChildAt(0) is Android.Widget.TextView t && t.GetCompoundDrawables()[2]?.Name is string n ? " (icon " + n + ")" : "";
+
         /// <summary>Creates the app's exported renderer for an element the first time it is shown.</summary>
         static void AttachRenderer(VisualElement e)
         {
@@ -406,6 +410,8 @@ namespace Android.Host
             sb.Append($"== {leaf.GetType().Name} {Q(leaf.Title)}  [nav {nav?.Navigation.NavigationStack.Count ?? 0}, modal {app.MainPage.Navigation.ModalStack.Count}]");
             if (Phone.InBackground) sb.Append("  (in background)");
             sb.Append('\n');
+            if (NavigationPage.GetTitleView(leaf) is View titleView)
+                Walk(sb, titleView, 1);
             switch (leaf)
             {
                 case ContentPage cp: Walk(sb, cp.Content, 1); break;
@@ -415,7 +421,7 @@ namespace Android.Host
             if (tools.Count > 0)
                 sb.Append("  toolbar:").Append(string.Concat(tools.Select(t => $" {Number(t, t.Text)} {Q(t.Text)}"))).Append('\n');
             foreach (var tabs in chain.OfType<TabbedPage>())
-                sb.Append("  tabs:").Append(string.Concat(tabs.Children.Select(c => $" {Number(c, TabName(c))} {(c == tabs.CurrentPage ? "*" : "")}{TabName(c)}"))).Append('\n');
+                sb.Append("  tabs:").Append(string.Concat(tabs.Children.Select(c => $" {Number(c, TabName(c))} {(c == tabs.CurrentPage ? "*" : "")}{TabName(c)}{(Source(c.IconImageSource)?.EndsWith("_badge") == true ? " (badge)" : "")}"))).Append('\n');
             lock (dialogs)
                 switch (dialogs.FirstOrDefault())
                 {
@@ -466,7 +472,7 @@ namespace Android.Host
                     Line(sb, indent, (taps ? N(text) : "") + "Label " + Q(text)); return;
                 case Button b: Line(sb, indent, N(b.Text) + "Button " + Q(b.Text) + Off()); return;
                 case ImageButton ib: Line(sb, indent, N(Source(ib.Source)) + "ImageButton " + Q(Source(ib.Source)) + Off()); return;
-                case Entry en: Line(sb, indent, N(en.Placeholder) + "Entry " + Q(en.Placeholder) + " = " + Q(en.Text) + (en.IsPassword ? " (password)" : "") + Off()); return;
+                case Entry en: Line(sb, indent, N(en.Placeholder) + "Entry " + Q(en.Placeholder) + " = " + Q(en.Text) + (en.IsPassword ? " (password)" : "") + Off() + EndIcon(en)); return;
                 case Editor ed: Line(sb, indent, N(ed.Placeholder) + "Editor " + Q(ed.Placeholder) + " = " + Q(ed.Text) + Off()); return;
                 case SearchBar sbar: Line(sb, indent, N(sbar.Placeholder) + "SearchBar " + Q(sbar.Placeholder) + " = " + Q(sbar.Text) + Off()); return;
                 case Picker p:
@@ -475,7 +481,9 @@ namespace Android.Host
                 case TimePicker tp: Line(sb, indent, N(null) + "TimePicker = " + tp.Time.ToString("hh\\:mm") + Off()); return;
                 case Switch sw: Line(sb, indent, N(null) + "Switch " + (sw.IsToggled ? "on" : "off") + Off()); return;
                 case CheckBox cb: Line(sb, indent, N(null) + "CheckBox " + (cb.IsChecked ? "on" : "off") + Off()); return;
-                case Image im: Line(sb, indent, (taps ? N(Source(im.Source)) : "") + "Image " + Q(Source(im.Source))); return;
+                case Image im: // an image that describes itself (a barcode) prints that description
+                    var own = im.GetType().GetMethod("ToString", System.Type.EmptyTypes).DeclaringType != typeof(object);
+                    Line(sb, indent, (taps ? N(Source(im.Source)) : "") + (own ? im.ToString() : "Image " + Q(Source(im.Source)))); return;
                 case ActivityIndicator ai: if (ai.IsRunning) Line(sb, indent, "ActivityIndicator (running)"); return;
                 case BoxView: return;
                 case ListView lv: WalkList(sb, lv, indent); return;

@@ -156,8 +156,10 @@ namespace Syncfusion.ListView.XForms
             Add(Create(FooterTemplate, null), ItemType.Footer, null);
             if (loadMore != null && LoadMorePosition == LoadMorePosition.End) _stack.Children.Add(loadMore);
 
-            foreach (var item in items.Where(_appeared.Add).ToList())
-                ItemAppearing?.Invoke(this, new ItemAppearingEventArgs { ItemData = item });
+            // Rows appear once drawn, after the change that added them has run.
+            var appeared = items.Where(_appeared.Add).ToList();
+            if (appeared.Count > 0)
+                Device.BeginInvokeOnMainThread(() => appeared.ForEach(item => ItemAppearing?.Invoke(this, new ItemAppearingEventArgs { ItemData = item })));
         }
 
         void AddItems(IEnumerable<object> group, List<object> items)

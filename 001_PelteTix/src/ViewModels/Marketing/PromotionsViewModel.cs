@@ -53,7 +53,9 @@ namespace PelteTix.ViewModels.Marketing
             PromotionTagsItems.Add(new PromotionTagModel { Tag = AppTexts.MarketingPromotions_Tag_All, Current = true });
             HeartbeatService.Current.NewPromotions.Participants.CollectionChanged += (s, e) => RaisePropertyChanged(nameof(Badge));
 
-            // Promotions opened from a notification, an ad or an in-app link come here.
+            // Promotions opened from a notification, an ad or an in-app link come here; the
+            // previous root page's view model stops listening.
+            MessagingService.Current.Unsubscribe<(long, long)>(MessageKey.Marketing);
             MessagingService.Current.Subscribe<(long, long)>(MessageKey.Marketing, async (_, ids) => await OpenPromotion(ids.Item1, ids.Item2));
         }
 

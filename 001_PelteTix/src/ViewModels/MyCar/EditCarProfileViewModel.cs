@@ -552,7 +552,10 @@ namespace PelteTix.ViewModels.MyCar
 					case RestStatusCode.Ok:
 					case RestStatusCode.NoContent:
 						// The caller's model is updated only after Ok or NoContent, so a failed
-						// save leaves it unchanged.
+						// save leaves it unchanged. Update reads the month from the date, so a changed
+						// month first gets the date DataStorage sent for it.
+						if (CarInfo.InsuranceExpiration != _inboundCarInfoModel.InsuranceExpiration)
+							CarInfo.InsuranceExpirationDate = CarInfo.InsuranceExpiration > 0 ? new DateTime(DateTime.Today.Year + (CarInfo.InsuranceExpiration <= DateTime.Today.Month ? 1 : 0), CarInfo.InsuranceExpiration, 15) : (DateTime?)null;
 						_inboundCarInfoModel.Update(CarInfo);
 						await Navigation.PopAsync();
 						break;

@@ -113,10 +113,13 @@ namespace PelteTix.ViewModels.MyCar
                 CenterOn(SelectedShop.Coords);
         }
 
-        /// <summary>Searches again once the map stops far enough from the last search's centre.</summary>
+        /// <summary>
+        /// Searches again once the map stops far enough from the last search's centre; not while a
+        /// shop is picked, as centring on it moves the map and a new search would drop it.
+        /// </summary>
         public async void UpdateResultsFromMap(UpdatingState state)
         {
-            if (state != UpdatingState.Finished || _map == null || IsSearching)
+            if (state != UpdatingState.Finished || _map == null || IsSearching || SelectedShop != null)
                 return;
             var center = _map.Center;
             if (_lastSearchCenter != null && _lastSearchCenter.DistanceTo(center) < SearchAgainDistance)

@@ -18,6 +18,7 @@ namespace PelteTix.ViewModels.PasswordRecovery
     /// </summary>
     public class PasswordRecoveryValidationCodeViewModel : BaseViewModel, ICancelablePage, INavigationAware
     {
+        private string _email;
         private string _validationCode = string.Empty;
         private EntryValidationState _codeValidationState;
         private bool _codeSubmitted;
@@ -37,7 +38,11 @@ namespace PelteTix.ViewModels.PasswordRecovery
         public DelegateCommand CancelCommand { get; }
 
         /// <summary>Set by the page before it shows; the explanation label formats it.</summary>
-        public string Email { get; set; }
+        public string Email
+        {
+            get => _email;
+            set => SetProperty(ref _email, value);
+        }
 
         public string ValidationCode
         {

@@ -1,6 +1,7 @@
 using PelteTix.Commands;
 using PelteTix.Helpers;
 using PelteTix.I18N.Resources;
+using PelteTix.Interfaces;
 using PelteTix.Models;
 using PelteTix.Services;
 using PelteTix.Services.Analytics;
@@ -12,7 +13,7 @@ namespace PelteTix.ViewModels.Profile
     /// The profile tab: the signed-in user's data, links to edit it, the password, help,
     /// invitations, FAQ and terms, log out and account deletion.
     /// </summary>
-    public class ProfileViewModel : BaseViewModel
+    public class ProfileViewModel : BaseViewModel, INavigationAware
     {
         public ProfileViewModel() : base(PageName.Profile)
         {
@@ -40,6 +41,12 @@ namespace PelteTix.ViewModels.Profile
 
         /// <summary>Only an owner whose enterprise allows guests invites.</summary>
         public bool CanInvite => Settings.Current.CurrentUserIsOwner && Settings.Current.EnterpriseData?.MaxGuestsPerService > 0;
+
+        /// <summary>Back from the edit page, the user's labels show what was saved.</summary>
+        public void OnAppearing() => RaisePropertyChanged(nameof(User));
+        public void OnDisappearing() { }
+        public void WillAppear() { }
+        public void HasDisappear() { }
 
         public string ApplicationVersion => PlatformSpecific.Current.GetApplicationFullVersion();
 

@@ -19,6 +19,7 @@ using SwipeEndedEventArgs = Syncfusion.ListView.XForms.SwipeEndedEventArgs;
 
 namespace PelteTix.Views.Location
 {
+    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class RoutesHistoricPage : FakeModalPage
     {
         private readonly ToolbarItem _filterButton;

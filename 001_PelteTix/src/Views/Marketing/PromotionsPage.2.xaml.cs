@@ -124,12 +124,12 @@ namespace PelteTix.Views.Marketing
         Spacing = Theme.MediumSpacing
       };
       tagsLayout.SetBinding(BindableLayout.ItemsSourceProperty, "PromotionTagsItems");
-      tagsLayout.Resources.Add("ActiveSegmentConverter", new BooleanToObjectConverter<string>
+      Resources.Add("ActiveSegmentConverter", new BooleanToObjectConverter<string>
       {
         TrueObject = "Active",
         FalseObject = "Inactive"
       });
-      tagsLayout.Resources.Add("PromotionTagId2MarginConverter", new HasData2ObjectConverter<Thickness>
+      Resources.Add("PromotionTagId2MarginConverter", new HasData2ObjectConverter<Thickness>
       {
         FalseObject = Theme.StandardLeftPadding
       });

@@ -131,7 +131,7 @@ namespace PelteTix.Views.MyCar
                 }
             };
             var distanceToTextConverter = new DistanceMeters2NormalizedStringConverter();
-            panelGrid.Resources.Add("DistanceToTextConverter", distanceToTextConverter);
+            Resources.Add("DistanceToTextConverter", distanceToTextConverter); // the result template looks it up on the page
 
             var knob = new SlideUpPanelKnob { Corners = SlideUpPanelCorners.Round };
             Grid.SetRow(knob, 0);

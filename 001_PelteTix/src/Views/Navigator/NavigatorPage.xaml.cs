@@ -138,7 +138,8 @@ namespace PelteTix.Views.Navigator
 
             MapCenterButton.IsVisible = false;
             MapCompassButton.IsVisible = false;
-            await RouterSlidePanel.Hide(false, false);
+            // Shown each time: the route's summary and its Start button sit in the panel.
+            await RouterSlidePanel.Show(false);
         }
 
         private void GuideMode()
