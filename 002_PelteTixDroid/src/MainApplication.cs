@@ -95,7 +95,7 @@ namespace PelteTix.Droid
             Tenant.UIECallDashboardWidget = true;
             Tenant.UIAlertConfigurationAsWidget = false;
             Tenant.UIAlertConfigurationInToolbar = true;
-            Tenant.UIAlertConfigurationInDashboardToolbar = false;
+            Tenant.UIAlertConfigurationInDashboardToolbar = true;
             Tenant.UISupportPage = true;
             Tenant.UIFullWifiInformation = true;
             Tenant.UIVti = true;

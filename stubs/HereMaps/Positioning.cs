@@ -159,6 +159,9 @@ namespace Xamarin.Forms.HereMaps
         public IRoadElement RoadElement => Navigation.Current.CurrentRoad;
         public event EventHandler PositionUpdated;
 
+        // A move of the device's fix (the screen's gps command, on the UI thread) is read at once.
+        Positioning() => Android.Host.DeviceState.PositionChanged += (s, e) => { if (IsActive) Read(true); };
+
         public bool Start()
         {
             if (_timer == null)

@@ -47,7 +47,9 @@ namespace PelteTix.Tests
         {
             _ = AppHost.ApiUrl;
             var store = ServerHost.Store;
-            var device = store.Seed["devices"].First(d => ((int?)d["AssociationStatus"] ?? 1) == status && store.ServiceOf((JObject)d) == null);
+            // A device that has recorded nothing yet: each test sets the records it reads.
+            var device = store.Seed["devices"].First(d => ((int?)d["AssociationStatus"] ?? 1) == status && store.ServiceOf((JObject)d) == null
+                && store.Seed["records"]?[(string)d["Id"]] == null);
             return device["Id"] + "-" + device["Key"];
         }
 

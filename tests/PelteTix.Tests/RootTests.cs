@@ -77,7 +77,9 @@ namespace PelteTix.Tests
         {
             var (_, records) = OwnerOnRoot();
             // The device has reported nothing yet.
-            var screen = Screen.Run("screen");
+            lock (ServerHost.Store)
+                records.Remove("status");
+            var screen = Screen.Run("refresh 1");
             Assert.Contains("Label \"Location not available\"", screen);
             Assert.Contains("Label \"No failures\"", screen);
             Assert.Contains("WifiPartialWidget (tap)", screen);
@@ -97,6 +99,11 @@ namespace PelteTix.Tests
             Screen.Tap("Home");
             Assert.StartsWith("== WifiZonePage", Screen.Tap("WifiPartialWidget"));
             Assert.StartsWith("== DashboardPage", Screen.Back());
+            // The owner's alert button opens the alerts on the My Car tab.
+            Screen.Tap("ic_my_car_alert_edit");
+            Assert.StartsWith("== AlertsConfigurationPage", Screen.WaitFor("== AlertsConfigurationPage"));
+            Screen.Back();
+            Screen.Tap("Home");
             // The navigator button opens the navigator's search over the navigator.
             Assert.StartsWith("== NavigatorSearchPage", Screen.Tap("Go to my car"));
         }

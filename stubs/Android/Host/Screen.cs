@@ -419,7 +419,8 @@ namespace Android.Host
             }
             var tools = chain.SelectMany(p => p.ToolbarItems).ToList();
             if (tools.Count > 0)
-                sb.Append("  toolbar:").Append(string.Concat(tools.Select(t => $" {Number(t, t.Text)} {Q(t.Text)}"))).Append('\n');
+                sb.Append("  toolbar:").Append(string.Concat(tools.Select(t => string.IsNullOrEmpty(t.Text) && Source(t.IconImageSource) is string icon
+                    ? $" {Number(t, icon)} {icon}" : $" {Number(t, t.Text)} {Q(t.Text)}"))).Append('\n');
             foreach (var tabs in chain.OfType<TabbedPage>())
                 sb.Append("  tabs:").Append(string.Concat(tabs.Children.Select(c => $" {Number(c, TabName(c))} {(c == tabs.CurrentPage ? "*" : "")}{TabName(c)}{(Source(c.IconImageSource)?.EndsWith("_badge") == true ? " (badge)" : "")}"))).Append('\n');
             lock (dialogs)
