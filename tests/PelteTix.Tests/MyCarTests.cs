@@ -170,6 +170,7 @@ namespace PelteTix.Tests
         public void VtiDateIsSavedFromTheInspectionRow()
         {
             var (service, _) = OpenMyCar();
+            Screen.WaitFor("Vehicle inspection: Date not set");
             Screen.Tap(Num("Vehicle inspection: Date not set"));
             Screen.WaitFor("== EditVtiPage");
             var date = DateTime.Today.AddMonths(3);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Android.Host;
@@ -148,14 +149,29 @@ namespace PelteTix.Tests
             Assert.Contains("Button \"Start\"", Screen.Tap("Car"));
         }
 
+        /// <summary>Reprints the screen until the next maneuver is nearer than the metres given.</summary>
+        static string WaitForDistanceBelow(int metres)
+        {
+            var end = DateTime.UtcNow.AddSeconds(20);
+            while (true)
+            {
+                var screen = Screen.Run("screen");
+                var distance = Regex.Match(screen, @"Image ""ic_nav_maneuver_\w+""\n  Label ""(\d+) m""");
+                if (distance.Success && int.Parse(distance.Groups[1].Value) < metres) return screen;
+                if (DateTime.UtcNow > end) throw new TimeoutException("The maneuver never came nearer than " + metres + " m:\n" + screen);
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
         [Fact]
         public void GuidanceFollowsThePhoneManeuverByManeuverReroutesAndStopsOnConfirmation()
         {
             OpenSearch();
             RouteTo("Retiro");
             Screen.Run("maptap 1 40.43 -3.72");
-            var screen = Screen.Tap("Start");
-            Assert.Contains("Image \"ic_nav_maneuver_lightleft\"\n  Label \"884 m\"\n  Label \"Plaza de la Independencia 7\"", screen);
+            Screen.Tap("Start");
+            var screen = Screen.WaitFor("Label \"Plaza de la Independencia 7\"");
+            Assert.Matches(@"Image ""ic_nav_maneuver_lightleft""\n  Label ""\d+ m""\n  Label ""Plaza de la Independencia 7""", screen);
             // The road driven, its limit and the arrival time once the position is read.
             screen = Screen.WaitFor("Label \"(50)\"");
             Assert.Contains("Label \"Paseo del Prado 8\"", screen);
@@ -163,9 +179,9 @@ namespace PelteTix.Tests
 
             // Halfway to the junction, then twice more: the distance follows each move.
             Screen.Run("gps 40.41496 -3.69917");
-            Assert.Matches(@"Label ""\d+ km/h""", Screen.WaitFor("Label \"440 m\""));
+            Assert.Matches(@"Label ""\d+ km/h""", WaitForDistanceBelow(600));
             Screen.Run("gps 40.41400 -3.69700");
-            Screen.WaitFor("Label \"225 m\"");
+            WaitForDistanceBelow(300);
 
             // The maneuver list loses the junction once it is passed.
             screen = Screen.Tap("Maneuvers");

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Android.Host;
@@ -43,13 +44,15 @@ namespace PelteTix.Tests
         /// The code ("id-key") of a seed device no one has activated, that answers the association
         /// status given once it has seen the car (1: Associated; 0: never sees it; 3: IncorrectVin).
         /// </summary>
+        static readonly JToken SeedRecords = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json")))["records"];
+
         public static string FreeDeviceCode(int status = 1)
         {
             _ = AppHost.ApiUrl;
             var store = ServerHost.Store;
-            // A device that has recorded nothing yet: each test sets the records it reads.
+            // Not a device the seed gives records: each test sets the records it reads.
             var device = store.Seed["devices"].First(d => ((int?)d["AssociationStatus"] ?? 1) == status && store.ServiceOf((JObject)d) == null
-                && store.Seed["records"]?[(string)d["Id"]] == null);
+                && SeedRecords[(string)d["Id"]] == null);
             return device["Id"] + "-" + device["Key"];
         }
 
