@@ -68,7 +68,11 @@ namespace PelteTix.Droid
 
         public string GetBundleName() => "PelteTix";
 
-        public string GetApplicationFullVersion() => $"{Android.Host.DeviceState.VersionName} ({Android.Host.DeviceState.VersionCode})";
+        public string GetApplicationFullVersion()
+        {
+            var info = Application.Context.PackageManager.GetPackageInfo(Application.Context.PackageName, 0);
+            return $"{info.VersionName} ({info.LongVersionCode})";
+        }
 
         /// <summary>Lists the address book's contacts and answers the one the user picks (null when cancelled).</summary>
         public async Task<AddressBookContact> PickContactAsync()

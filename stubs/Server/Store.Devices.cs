@@ -11,7 +11,7 @@ namespace PelteTix.Server
     {
         public long Id;
         public User Owner;
-        /// <summary>The device's catalogue entry (Id, Key, IMEI, SIM).</summary>
+        /// <summary>The device's catalogue entry (Id, Key, IMEI, SIM, the service it comes with).</summary>
         public JObject Device;
         /// <summary>The vehicle as V2/vehicle/active reads it (CarInformation); null until one is chosen.</summary>
         public JObject Car;
@@ -39,7 +39,11 @@ namespace PelteTix.Server
             lock (this) return Services.FirstOrDefault(s => s.Id == id);
         }
 
-        /// <summary>Opens the user's service with the device; what V2/session reports follows it.</summary>
+        /// <summary>
+        /// Opens the user's service with the device; what V2/session reports follows it. The service
+        /// comes with what the device's catalogue entry says (ServiceType 2: Wi-Fi only;
+        /// AssistanceService: eCall; WiFiType 2: a SIM-voucher plan), else car features with Wi-Fi.
+        /// </summary>
         public Service Activate(User user, JObject device)
         {
             lock (this)
@@ -47,8 +51,10 @@ namespace PelteTix.Server
                 var service = new Service { Id = ++_lastServiceId, Owner = user, Device = device };
                 Services.Add(service);
                 user.IsOwner = true;
-                user.Service = new JObject { ["Id"] = service.Id, ["State"] = 0, ["WiFiType"] = 1, ["FirstYearWithStatistics"] = DateTime.UtcNow.Year, ["Sim"] = new JObject { ["Number"] = device["SIM"] } };
-                user.Device = new JObject { ["Id"] = device["Id"], ["Serial"] = device["IMEI"], ["State"] = 1, ["AssociationAvailable"] = true, ["AssociationState"] = 0,
+                user.Service = new JObject { ["Id"] = service.Id, ["State"] = 0, ["WiFiType"] = device["WiFiType"] ?? 1,
+                                             ["AssistanceService"] = device["AssistanceService"] ?? false, ["FirstYearWithStatistics"] = DateTime.UtcNow.Year, ["Sim"] = new JObject { ["Number"] = device["SIM"] } };
+                user.Device = new JObject { ["Id"] = device["Id"], ["Serial"] = device["IMEI"], ["State"] = 1, ["ServiceType"] = device["ServiceType"] ?? 0,
+                                            ["AssociationAvailable"] = true, ["AssociationState"] = 0,
                                             ["ActivationDate"] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
                 user.Vehicle = null;
                 return service;

@@ -192,10 +192,15 @@ namespace PelteTix.Tests
         }
 
         [Fact]
-        public void RestartSkipsTheLandingWithAKnownSessionAndShowsItWhenTheServerForgotIt()
+        public void RestartSkipsTheLandingWithAKnownSessionAsksWhileOfflineAndShowsItWhenTheServerForgotIt()
         {
             var email = Accounts.SignUp();
+            // With no network the session can't be restored: the app asks, and a retry once online goes on.
+            Screen.Run("offline");
             AppHost.Start();
+            Assert.Contains("ALERT \"Unable to start\" \"There is no connection.", Screen.WaitFor("ALERT"));
+            Screen.Run("online");
+            Screen.Answer("Retry");
             Assert.StartsWith("== DeviceRegistrationWelcomePage", Accounts.GoPast("== LoadingPage"));
 
             lock (Store)

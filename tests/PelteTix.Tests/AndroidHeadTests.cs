@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Android.Content;
 using Android.Host;
 using Newtonsoft.Json.Linq;
 using PelteTix.Server;
@@ -75,8 +74,8 @@ namespace PelteTix.Tests
             Screen.Answer("Yes");
             Screen.WaitFor("== LandingPage");
 
-            var intent = new Intent(Android.Host.Phone.App, Android.Host.Phone.Activity.GetType()).PutExtra("extra", "@INVITATION?email=guest%40example.com");
-            Android.Host.Phone.StartActivity(intent);
+            // The link the invitation e-mail prints, opened on the phone.
+            Screen.Run("link @INVITATION?email=guest%40example.com");
             var screen = Screen.WaitFor("== UserRegistrationPage");
             Assert.Contains("Entry \"E-mail\" = \"guest@example.com\"", screen);
         }

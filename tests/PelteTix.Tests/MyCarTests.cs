@@ -173,8 +173,11 @@ namespace PelteTix.Tests
             Screen.WaitFor("Vehicle inspection: Date not set");
             Screen.Tap(Num("Vehicle inspection: Date not set"));
             Screen.WaitFor("== EditVtiPage");
+            // The earliest day the dialog offers is tomorrow: today is not taken.
+            var picker = Num("BorderlessDatePicker");
+            Assert.Throws<ArgumentException>(() => Screen.Run("date " + picker + " " + DateTime.Today.ToString("yyyy-MM-dd")));
             var date = DateTime.Today.AddMonths(3);
-            Screen.Run("date " + Num("BorderlessDatePicker") + " " + date.ToString("yyyy-MM-dd"));
+            Screen.Run("date " + picker + " " + date.ToString("yyyy-MM-dd"));
             Screen.Tap("Save");
             Screen.WaitFor("== MyCarPage");
             Assert.Equal(new DateTimeOffset(date).ToUnixTimeMilliseconds(), (long)service.Car["vtiDate"]);

@@ -17,14 +17,15 @@ namespace PelteTix.Tests
         /// <summary>
         /// Signs up a fresh account (Accounts.SignUp), registers a free seed device by its typed code
         /// and a catalogue car (Seat Ibiza 2017, port under the steering wheel), waits for the device
-        /// to link, and returns the e-mail once the app shows the page after registration (RootPage).
+        /// to link, and returns the e-mail once the app shows the page after registration (RootPage,
+        /// or WifiZoneRootPage for a Wi-Fi-only device). <paramref name="service"/>: see FreeDeviceCode.
         /// </summary>
-        public static string SignUpOwnerWithCar()
+        public static string SignUpOwnerWithCar(string service = null)
         {
             var email = Accounts.SignUp();
             Screen.Tap("Start");
             Screen.Tap("Type the code instead");
-            Screen.Type("Device code", FreeDeviceCode());
+            Screen.Type("Device code", FreeDeviceCode(service: service));
             Screen.Tap("Accept");
             Screen.WaitFor("== CarModelSelectionPage");
             Retry(() => Screen.Pick("Make", "Seat"));
@@ -36,23 +37,26 @@ namespace PelteTix.Tests
             Screen.Tap("Continue");
             Screen.WaitFor("== DeviceRegistrationFinishedPage", TimeSpan.FromSeconds(30));
             Screen.Tap("Start");
-            Screen.WaitFor("tabs:", TimeSpan.FromSeconds(30));
+            Screen.WaitFor(service == "ServiceType" ? "== WifiZoneRootPage" : "tabs:", TimeSpan.FromSeconds(30));
             return email;
         }
 
         /// <summary>
         /// The code ("id-key") of a seed device no one has activated, that answers the association
-        /// status given once it has seen the car (1: Associated; 0: never sees it; 3: IncorrectVin).
+        /// status given once it has seen the car (1: Associated; 0: never sees it; 3: IncorrectVin),
+        /// and whose seed entry gives its service the field named (ServiceType: Wi-Fi only;
+        /// AssistanceService: eCall; WiFiType: vouchers), or none of them.
         /// </summary>
         static readonly JToken SeedRecords = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json")))["records"];
+        static readonly string[] Kinds = { "ServiceType", "AssistanceService", "WiFiType" };
 
-        public static string FreeDeviceCode(int status = 1)
+        public static string FreeDeviceCode(int status = 1, string service = null)
         {
             _ = AppHost.ApiUrl;
             var store = ServerHost.Store;
             // Not a device the seed gives records: each test sets the records it reads.
             var device = store.Seed["devices"].First(d => ((int?)d["AssociationStatus"] ?? 1) == status && store.ServiceOf((JObject)d) == null
-                && SeedRecords[(string)d["Id"]] == null);
+                && SeedRecords[(string)d["Id"]] == null && (service == null ? Kinds.All(k => d[k] == null) : d[service] != null));
             return device["Id"] + "-" + device["Key"];
         }
 

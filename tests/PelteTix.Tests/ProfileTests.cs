@@ -166,7 +166,7 @@ namespace PelteTix.Tests
             Assert.StartsWith("== LandingPage", Screen.Answer("Yes"));
 
             // The link in the invitation e-mail opens the app.
-            Android.Host.Phone.StartActivity(new Android.Content.Intent(Android.Host.Phone.Activity, Android.Host.Phone.Activity.GetType()).PutExtra("extra", "@INVITATION?email=" + guest));
+            Screen.Run("link @INVITATION?email=" + Uri.EscapeDataString(guest));
             Assert.Contains("Entry \"E-mail\" = \"" + guest + "\"", Screen.WaitFor("== UserRegistrationPage"));
             Screen.Type("First name", "Gil");
             Screen.Type("Last name", "Soto");

@@ -14,9 +14,9 @@ namespace PelteTix.Tests
     public class RootTests
     {
         /// <summary>A new owner on the root page; returns the server's user and the records its device keeps.</summary>
-        static (User User, JObject Records) OwnerOnRoot()
+        static (User User, JObject Records) OwnerOnRoot(string service = null)
         {
-            var email = Owner.SignUpOwnerWithCar();
+            var email = Owner.SignUpOwnerWithCar(service);
             var user = ServerHost.Store.UserByEmail(email);
             var records = ServerHost.Store.Records((long)((JObject)user.Device)["Id"]);
             Screen.WaitFor("== DashboardPage");
@@ -111,12 +111,8 @@ namespace PelteTix.Tests
         [Fact]
         public void ECallWidgetShowsWhenTheServiceOffersAssistanceAndOpensECall()
         {
-            var (user, _) = OwnerOnRoot();
-            lock (ServerHost.Store)
-                ((JObject)user.Service)["AssistanceService"] = true;
-            // The widget follows the service as the session brings it, at the next start.
-            AppHost.Start();
-            var screen = Screen.WaitFor("== DashboardPage");
+            OwnerOnRoot("AssistanceService");
+            var screen = Screen.Run("screen");
             Assert.Contains("Label \"PELTETIX SOS\"", screen);
             Assert.StartsWith("== ECallPage", Screen.Run("tap " + Widget("PELTETIX SOS")));
         }

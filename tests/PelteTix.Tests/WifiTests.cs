@@ -22,10 +22,10 @@ namespace PelteTix.Tests
             throw new ArgumentException("Nothing shows " + text + ":\n" + Screen.Text);
         }
 
-        /// <summary>A new owner (its store user) whose device's Wi-Fi is on with the data given, in MB.</summary>
-        static User OwnerWithWifi(double used = 4900, double size = 5120)
+        /// <summary>A new owner (its store user) whose device's Wi-Fi is on with the data given, in MB; service: see Owner.FreeDeviceCode.</summary>
+        static User OwnerWithWifi(double used = 4900, double size = 5120, string service = null)
         {
-            var email = Owner.SignUpOwnerWithCar();
+            var email = Owner.SignUpOwnerWithCar(service);
             var user = Store.UserByEmail(email);
             var wifi = Store.Wifi(Store.IdOf(user.Device));
             wifi["Enabled"] = true;
@@ -88,15 +88,12 @@ namespace PelteTix.Tests
         [Fact]
         public void VouchersAreThePlanOfABillingServiceAndAGuestOnlySeesTheConfiguration()
         {
-            var user = OwnerWithWifi();
-            ((JObject)user.Service)["WiFiType"] = 2;
+            var user = OwnerWithWifi(service: "WiFiType");
             Store.Vouchers[Store.IdOf(user.Service)] = new List<JObject>
             {
                 new JObject { ["TotalData"] = 2147483648.0, ["RemainingData"] = 1073741824.0, ["Recurrent"] = true,
                               ["ExpirationDate"] = DateTimeOffset.UtcNow.AddDays(10).ToUnixTimeMilliseconds() }
             };
-            AppHost.Start();
-            Screen.WaitFor("tabs:");
             Screen.Tap("WifiPartialWidget");
             var screen = Screen.WaitFor("Label \"of 2 GB\"");
             Assert.Contains("Label \"1 GB\"", screen);
@@ -117,8 +114,7 @@ namespace PelteTix.Tests
         [Fact]
         public void AWifiOnlyServiceStartsOnTheWifiRootPageWithAProfileButton()
         {
-            var user = OwnerWithWifi();
-            ((JObject)user.Device)["ServiceType"] = 2;
+            var user = OwnerWithWifi(service: "ServiceType");
             AppHost.Start();
             var screen = Screen.WaitFor("== WifiZoneRootPage");
             Assert.DoesNotContain("tabs:", screen);
@@ -129,10 +125,7 @@ namespace PelteTix.Tests
         [Fact]
         public void ECallContactIsEditedAndConfirmedWithTheCode()
         {
-            var email = Owner.SignUpOwnerWithCar();
-            var user = Store.UserByEmail(email);
-            ((JObject)user.Service)["AssistanceService"] = true;
-            AppHost.Start();
+            Owner.SignUpOwnerWithCar("AssistanceService");
             Screen.WaitFor("PELTETIX SOS");
             Assert.StartsWith("== ECallPage", Screen.Run("tap " + NumberAt("PELTETIX SOS")));
             Screen.Tap("Emergency contact");

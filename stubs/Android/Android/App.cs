@@ -151,9 +151,15 @@ namespace Android.App
         public EventHandler<DialogClickEventArgs> NeutralButton { get; private set; }
         public string NeutralText { get; private set; }
         public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) { NeutralText = text; NeutralButton = handler; }
-        /// <summary>The user picks a date (the host's "date" command).</summary>
+        /// <summary>
+        /// The user picks a date (the host's "date" command). As on Android, the dialog offers only
+        /// the days from the picker's MinDate to its MaxDate; another one is not taken.
+        /// </summary>
         public void Pick(DateTime date)
         {
+            DateTime Day(long millis) => DateTimeOffset.FromUnixTimeMilliseconds(millis).LocalDateTime.Date;
+            if (date.Date < Day(DatePicker.MinDate) || date.Date > Day(DatePicker.MaxDate))
+                throw new ArgumentException("the dialog offers only " + Day(DatePicker.MinDate).ToString("yyyy-MM-dd") + " to " + Day(DatePicker.MaxDate).ToString("yyyy-MM-dd"));
             Hide();
             callBack?.Invoke(this, new DateSetEventArgs(date));
         }

@@ -1,4 +1,4 @@
-// Stand-in for Android.Content, Android.OS, Android.Net, Android.Database, Android.Provider and Android.Media.
+// Stand-in for Android.Content (with .PM's package information), Android.OS, Android.Net, Android.Database, Android.Provider and Android.Media.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +14,7 @@ namespace Android.Content
         public virtual Context ApplicationContext => Android.App.Application.Context;
         public ContentResolver ContentResolver => ContentResolver.Instance;
         public string PackageName => Android.Host.DeviceState.PackageName;
+        public PM.PackageManager PackageManager => PM.PackageManager.Instance;
         public Res.Resources Resources => Res.Resources.Instance;
         public void StartActivity(Intent intent) => Android.Host.Phone.StartActivity(intent);
     }
@@ -65,6 +66,28 @@ namespace Android.Content
             }
             return new Android.Database.RowCursor(rows);
         }
+    }
+}
+
+namespace Android.Content.PM
+{
+    [Flags]
+    public enum PackageInfoFlags { }
+
+    /// <summary>The installed packages: the app's own, with the version the device state keeps.</summary>
+    public class PackageManager
+    {
+        internal static readonly PackageManager Instance = new PackageManager();
+
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) => packageName == Android.Host.DeviceState.PackageName
+            ? new PackageInfo { VersionName = Android.Host.DeviceState.VersionName, LongVersionCode = Android.Host.DeviceState.VersionCode }
+            : throw new ArgumentException("no package " + packageName);
+    }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string VersionName { get; set; }
+        public long LongVersionCode { get; set; }
     }
 }
 

@@ -170,8 +170,9 @@ namespace Android.Widget
         public int Year { get; set; }
         public int Month { get; set; }
         public int DayOfMonth { get; set; }
-        public long MinDate { get; set; }
-        public long MaxDate { get; set; }
+        /// <summary>Milliseconds since 1970 UTC; Android's defaults are 1900-01-01 and 2100-12-31.</summary>
+        public long MinDate { get; set; } = new DateTimeOffset(new DateTime(1900, 1, 1)).ToUnixTimeMilliseconds();
+        public long MaxDate { get; set; } = new DateTimeOffset(new DateTime(2100, 12, 31)).ToUnixTimeMilliseconds();
     }
 
     public abstract class AbsListView : ViewGroup

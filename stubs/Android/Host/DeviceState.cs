@@ -36,7 +36,7 @@ namespace Android.Host
 
         public static string PackageName { get; set; } = "com.peltetix.app";
         public static string VersionName { get; set; } = "1.0.0";
-        public static string VersionCode { get; set; } = "1";
+        public static long VersionCode { get; set; } = 1;
         public static double ScreenWidth { get; set; } = 1080;
         public static double ScreenHeight { get; set; } = 1920;
         public static double Density { get; set; } = 2.625;

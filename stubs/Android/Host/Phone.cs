@@ -1,5 +1,5 @@
 // Stand-in for the Android system's part: starts the app from its [Application] and launcher [Activity],
-// routes intents, pushes, tokens, memory trim and the app's trip to the background.
+// routes intents and links, pushes, tokens, memory trim and the app's trip to the background.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +21,7 @@ namespace Android.Host
         public static event Action ProcessEnded;
         public static List<Dialog> OpenDialogs { get; } = new List<Dialog>();
         static Firebase.Messaging.FirebaseMessagingService messaging;
+        static Type launcher;
 
         /// <summary>Starts the app as Android does from its manifest; returns once the first screen is idle.</summary>
         public static void Boot(Assembly appAssembly)
@@ -28,7 +29,7 @@ namespace Android.Host
             AppAssembly = appAssembly;
             var types = appAssembly.GetTypes();
             var appType = types.First(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
-            var launcher = types.First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            launcher = types.First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Looper.Main.Invoke(() =>
             {
                 // A restart ends the running app as the system does: it goes to the background first.
@@ -64,6 +65,9 @@ namespace Android.Host
             Activity.Create(null);
             Activity.Resume();
         });
+
+        /// <summary>The user opens a link to the app (an invitation e-mail's "@INVITATION?email=…"): its launcher activity gets the link as the intent's "extra".</summary>
+        public static void OpenLink(string link) => StartActivity(new Intent(App, launcher).PutExtra("extra", link));
 
         public static void Background()
         {

@@ -151,6 +151,7 @@ namespace Android.Host
                 case "push": Phone.Push(ParsePairs(rest)); break;
                 case "token": Phone.Token(rest); break;
                 case "open": Phone.OpenNotification(int.Parse(args[0]) - 1); break;
+                case "link": Phone.OpenLink(rest); break;
                 case "trim": Phone.Trim(); break;
                 default: throw new ArgumentException("unknown command: " + verb);
             }
