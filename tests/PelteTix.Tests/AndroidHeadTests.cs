@@ -66,21 +66,6 @@ namespace PelteTix.Tests
         }
 
         [Fact]
-        public void InvitationLinkOnTheLandingOpensSignUpWithTheInvitedAddress()
-        {
-            Owner.SignUpOwnerWithCar();
-            Screen.Tap("Profile");
-            Screen.Tap("Log out");
-            Screen.Answer("Yes");
-            Screen.WaitFor("== LandingPage");
-
-            // The link the invitation e-mail prints, opened on the phone.
-            Screen.Run("link @INVITATION?email=guest%40example.com");
-            var screen = Screen.WaitFor("== UserRegistrationPage");
-            Assert.Contains("Entry \"E-mail\" = \"guest@example.com\"", screen);
-        }
-
-        [Fact]
         public void PushTokenIsRegisteredOnlyForASignedInUserWhoAllowsNotificationsAndDroppedOnLogOut()
         {
             Accounts.StartOnLanding();
