@@ -105,7 +105,7 @@ namespace PelteTix.Tests
             Screen.Tap("Log out");
             Screen.Answer("Yes");
             Screen.WaitFor("== LandingPage");
-            Assert.Equal(new[] { "tok-renewed" }, user.PushIds);
+            Assert.Empty(user.PushIds);
             // Signed out, a new token is not sent.
             Screen.Run("token tok-out");
             Assert.DoesNotContain("tok-out", user.PushIds);

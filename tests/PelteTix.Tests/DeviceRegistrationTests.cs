@@ -180,6 +180,8 @@ namespace PelteTix.Tests
             Screen.WaitFor("== CarObdPortGenericPage");
             Assert.Contains("BROWSER https://www.peltetix.example/videos/obd.mp4", Printed(() => Screen.Tap("Help me find it")));
             Screen.Back();
+            // Another make: the Model picker opens again on its models.
+            Assert.Contains("Picker \"Model\" = \"\"\n", Screen.Pick("Make", "Seat"));
 
             // A known position without a cable, then one that needs it.
             ChooseCar("Seat", "Ibiza", "2017");

@@ -63,7 +63,7 @@ namespace PelteTix.Tests
         [Fact]
         public void PromotionsListShowsNewCardsMarksThemReadAndFiltersByTag()
         {
-            Owner.SignUpOwnerWithCar();
+            var email = Owner.SignUpOwnerWithCar();
             // On the first heartbeat, which beats as the root page shows.
             Assert.Contains("Promotions (badge)", Screen.WaitFor("Promotions (badge)"));
 
@@ -93,6 +93,11 @@ namespace PelteTix.Tests
             Assert.Contains("Button \"★\"", screen);
             Assert.DoesNotContain("Label \"New\"", screen);
             Assert.Contains("Label \"Last days\"", screen);
+
+            // Read stays read after a new log-in: no badge, no bubbles.
+            Assert.DoesNotContain("Promotions (badge)", Accounts.LogIn(email, "Secret123"));
+            Screen.Tap("Promotions");
+            Assert.DoesNotContain("Label \"New\"", Screen.WaitFor("Car wash 2x1"));
         }
 
         [Fact]
@@ -163,7 +168,8 @@ namespace PelteTix.Tests
 
             // The favourite toggle in the toolbar; the promotion opens again as a favourite.
             Assert.Contains("\"★\"", Screen.Tap("☆"));
-            Screen.Back();
+            // Back on the list, its card shows it too.
+            Assert.Equal("★", Regex.Match(Screen.Back(), "10% off your next refuel\"\n(?:.*\n)*?.*Button \"([☆★])\"").Groups[1].Value);
             Screen.Tap(Above("10% off your next refuel", "PromotionExcerptView"));
             Assert.Contains("toolbar: [", Screen.WaitFor("\"★\""));
 

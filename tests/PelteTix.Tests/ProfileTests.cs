@@ -92,6 +92,10 @@ namespace PelteTix.Tests
         {
             var email = Owner.SignUpOwnerWithCar();
             Screen.Tap("Profile");
+            // Renamed first: the request carries the new name.
+            Screen.Run("tap " + Number("Button \"\""));
+            Screen.Type("First name", "Anna");
+            Screen.Tap("Save");
             Screen.Tap("Help");
             Screen.Pick("Reason", "Problem with my device");
             Assert.Contains("Button \"Send\" (disabled)", Screen.Text);
@@ -99,7 +103,7 @@ namespace PelteTix.Tests
             Assert.Contains("Message sent", Screen.Tap("Send"));
             Assert.StartsWith("== ProfilePage", Screen.Tap("Accept"));
             var request = Store.ContactRequests.Last();
-            Assert.Equal((email, "Ana Ruiz"), ((string)request["email"], (string)request["name"]));
+            Assert.Equal((email, "Anna Ruiz"), ((string)request["email"], (string)request["name"]));
             Assert.Equal("Problem with my device\n\nThe app does not show my car", (string)request["content"]);
         }
 

@@ -99,6 +99,10 @@ namespace PelteTix.Tests
             Screen.Tap("Home");
             Assert.StartsWith("== WifiZonePage", Screen.Tap("WifiPartialWidget"));
             Assert.StartsWith("== DashboardPage", Screen.Back());
+            // The widgets' taps are logged on the dashboard.
+            var clicks = Microsoft.AppCenter.Analytics.Analytics.Events.Select(e => e.name + " " + string.Join(",", e.properties.Select(p => p.Key + "=" + p.Value))).ToList();
+            Assert.Contains("Click PageName=Dashboard,ClickLabel=WidgetLocation", clicks);
+            Assert.Contains("Click PageName=Dashboard,ClickLabel=WidgetWifi", clicks);
             // The owner's alert button opens the alerts on the My Car tab.
             Screen.Tap("ic_my_car_alert_edit");
             Assert.StartsWith("== AlertsConfigurationPage", Screen.WaitFor("== AlertsConfigurationPage"));

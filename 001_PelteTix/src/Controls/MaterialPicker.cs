@@ -7,7 +7,8 @@ namespace PelteTix.Controls
 {
     /// <summary>
     /// Material field around a picker. A selection made by the user runs
-    /// SelectedIndexChangedCommand with the selected item.
+    /// SelectedIndexChangedCommand with the selected item; losing the selection (the list
+    /// cleared or replaced) does not.
     /// </summary>
     public class MaterialPicker : MaterialEntryContentView
     {
@@ -42,7 +43,7 @@ namespace PelteTix.Controls
             {
                 OnValueChanged();
                 var command = SelectedIndexChangedCommand;
-                if (command != null && command.CanExecute(_picker.SelectedItem))
+                if (command != null && _picker.SelectedIndex >= 0 && command.CanExecute(_picker.SelectedItem))
                     command.Execute(_picker.SelectedItem);
             };
         }

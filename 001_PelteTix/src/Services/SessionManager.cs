@@ -76,11 +76,23 @@ namespace PelteTix.Services
             var token = Settings.Current.SessionToken;
             if (token == null)
                 return;
-            // The push registration is removed with the session's token, read as the call starts.
-            if (_pushId != null)
-                _ = DataStorage.DeregisterPushAsync(_pushId);
-            _ = DataStorage.LogoutAsync(token);
+            _ = CloseAsync(token, _pushId);
             End(token, false);
+        }
+
+        /// <summary>
+        /// Removes, with the session's token, the push registrations of this phone (the token kept
+        /// at sign-in and the current one, renewed since), then closes the session on the server.
+        /// </summary>
+        private static async Task CloseAsync(string token, string pushId)
+        {
+            var push = DependencyService.Get<IRegisterPushService>();
+            var current = push == null ? null : (await push.RegisterForNotifications()).value;
+            using var client = RestService.CreateHttpClientInstance(15000, token);
+            foreach (var id in new[] { pushId, current })
+                if (id != null)
+                    await RestService.DeleteAsync("push/" + id, client);
+            await DataStorage.LogoutAsync(token);
         }
 
         /// <summary>The server refused the session (a 401): it is forgotten and the landing shown.</summary>

@@ -52,6 +52,13 @@ namespace PelteTix.ViewModels.Marketing
 
             PromotionTagsItems.Add(new PromotionTagModel { Tag = AppTexts.MarketingPromotions_Tag_All, Current = true });
             HeartbeatService.Current.NewPromotions.Participants.CollectionChanged += (s, e) => RaisePropertyChanged(nameof(Badge));
+            // A favourite set on a promotion's details shows on its card.
+            Settings.Current.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(Settings.PromotionsFavorites))
+                    foreach (var promotion in PromotionsList)
+                        promotion.IsFavorite = Settings.Current.PromotionsFavorites.Contains(promotion.ParticipantId);
+            };
 
             // Promotions opened from a notification, an ad or an in-app link come here; the
             // previous root page's view model stops listening.
@@ -211,6 +218,7 @@ namespace PelteTix.ViewModels.Marketing
                 return;
             foreach (var id in read)
                 participants.Remove(id);
+            await DiskCacheService.UpdateHeartbeatItemCache(HeartbeatService.Current.NewPromotions);
         }
 
         private async void SelectPromotionTag(PromotionTagModel tag)

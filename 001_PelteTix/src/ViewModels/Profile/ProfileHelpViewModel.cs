@@ -63,7 +63,7 @@ namespace PelteTix.ViewModels.Profile
         {
             IsBusy = true;
 
-            var user = Settings.Current.CurrentUser;
+            var user = Settings.Current.CurrentUserModel;
             var response = await DataStorage.SendContactRequestAsync($"{user?.Name} {user?.Surname}".Trim(), user?.Email,
                 $"{Reasons[_reason]}\n\n{_message.Trim()}");
             AnalyticsLogButtonClick(ButtonLabel.Submit);
