@@ -198,6 +198,23 @@ namespace PelteTix.Tests
         }
 
         [Fact]
+        public void RegistrationEndsOnTheSimplifiedProfileWhoseFuelAndInsuranceMyCarShows()
+        {
+            Owner.SignUpOwnerWithCar(completeProfile: true);
+            Assert.Contains("Complete your car profile", Screen.Text);
+            Screen.Pick("Insurance company", "Atlas Auto");
+            Screen.Pick("Insurance renewal month", "March");
+            Screen.Tap("Third party");
+            Screen.Pick("Fuel type", "Diesel");
+            Screen.Tap("Save");
+            Screen.WaitFor("tabs:");
+            // My Car, loaded under the form, shows them once refreshed.
+            Screen.Tap("My car");
+            Screen.Run("refresh " + Num("SfPullToRefresh"));
+            Assert.Contains("Atlas Auto · Third party · March", Screen.WaitFor("2017 · Diesel · 1234BCD"));
+        }
+
+        [Fact]
         public void CarProfileTakesACatalogueOrManualModelAndTheInsurance()
         {
             var (service, _) = OpenMyCar();
@@ -282,15 +299,18 @@ namespace PelteTix.Tests
         }
 
         [Fact]
-        public void SpeedLimitOfAtLeast50IsSaved()
+        public void SpeedLimitBelow50IsRefusedByTheServerAndOneOfAtLeast50IsSaved()
         {
             var rec = OpenAlerts();
             Screen.Tap("Speed limit");
             Screen.WaitFor("== MaxSpeedAlertConfigurationPage");
-            // Below 50 is refused on the form.
+            // Below 50 the form warns, and the server refuses it.
             var screen = Screen.Type("Speed limit (km/h)", "40");
             Assert.Contains("Enter a valid speed", screen);
-            Assert.Contains("Button \"Save\" (disabled)", screen);
+            Screen.Tap("Save");
+            Screen.WaitFor("ALERT \"Alerts\" \"Your alert settings could not be saved. Please try again later.\"");
+            Assert.StartsWith("== MaxSpeedAlertConfigurationPage", Screen.Answer());
+            Assert.NotEqual(40, (int?)rec["maxSpeed"]);
             Screen.Type("Speed limit (km/h)", "90");
             Screen.Tap("Save");
             Screen.WaitFor("== AlertsConfigurationPage");

@@ -146,6 +146,10 @@ namespace PelteTix.Tests
             Screen.Tap("Pedestrian");
             screen = Screen.WaitFor("The destination can't be reached with this means of transport.");
             Assert.Contains("No walking route was found.", screen);
+            // The car route's time, distance, maneuvers and Start are gone with it.
+            Assert.DoesNotContain("Start", screen);
+            Assert.DoesNotContain("Arrive at your destination", screen);
+            Assert.DoesNotContain(" km\"", screen);
             Assert.Contains("Button \"Start\"", Screen.Tap("Car"));
         }
 

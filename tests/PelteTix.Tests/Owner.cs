@@ -17,9 +17,10 @@ namespace PelteTix.Tests
         /// <summary>
         /// Signs up a fresh account (Accounts.SignUp), registers a free seed device by its typed code
         /// and a catalogue car (Seat Ibiza 2017, port under the steering wheel), waits for the device
-        /// to link, and returns the e-mail once the app shows the page after registration (RootPage).
+        /// to link, and returns the e-mail once the app shows the page after registration (RootPage),
+        /// the car's fuel and insurance left for later ("Not now"), or, with completeProfile, on that form.
         /// </summary>
-        public static string SignUpOwnerWithCar()
+        public static string SignUpOwnerWithCar(bool completeProfile = false)
         {
             var email = Accounts.SignUp();
             Screen.Tap("Start");
@@ -36,6 +37,10 @@ namespace PelteTix.Tests
             Screen.Tap("Continue");
             Screen.WaitFor("== DeviceRegistrationFinishedPage", TimeSpan.FromSeconds(30));
             Screen.Tap("Start");
+            Screen.WaitFor("Button \"Not now\"\n", TimeSpan.FromSeconds(30));
+            if (completeProfile)
+                return email;
+            Screen.Tap("Not now");
             Screen.WaitFor("tabs:", TimeSpan.FromSeconds(30));
             return email;
         }

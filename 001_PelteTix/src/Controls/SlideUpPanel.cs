@@ -42,14 +42,15 @@ namespace PelteTix.Controls
 
         private bool _placed;
 
-        /// <summary>The panel starts shown, its header in sight, once it has its size.</summary>
+        /// <summary>The panel starts shown, its header in sight, once it has its size, unless it was hidden before.</summary>
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
             if (!_placed && height > 0)
             {
                 _placed = true;
-                Show(false);
+                if (Content?.IsVisible != false)
+                    Show(false);
             }
         }
 

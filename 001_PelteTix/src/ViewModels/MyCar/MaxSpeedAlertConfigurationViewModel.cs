@@ -30,12 +30,12 @@ namespace PelteTix.ViewModels.MyCar
         }
 
         /// <summary>
-        /// With the alert off, nothing else is needed to submit. With it on, the limit must be a
-        /// number SpeedLimitValidator accepts: at least 50.
+        /// With the alert off, nothing else is needed to submit. With it on, the limit must parse
+        /// as a positive integer.
         /// </summary>
         public bool CanSubmit => !IsBusy && (!_active || (
             !string.IsNullOrWhiteSpace(_speedLimit) &&
-            int.TryParse(_speedLimit, out int number) && number >= 50));
+            int.TryParse(_speedLimit, out int number) && number > 0));
 
         bool _active;
         public bool Active

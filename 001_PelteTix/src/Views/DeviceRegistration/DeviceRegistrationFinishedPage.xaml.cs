@@ -3,6 +3,9 @@ using PelteTix.Controls;
 using Xamarin.Forms;
 using PelteTix.Extensions;
 using PelteTix.Helpers;
+using PelteTix.Models;
+using PelteTix.Services;
+using PelteTix.Views.MyCar;
 using Xamarin.Forms.Xaml;
 
 namespace PelteTix.Views.DeviceRegistration
@@ -29,6 +32,15 @@ namespace PelteTix.Views.DeviceRegistration
                 // Navigation starts only after the fade has finished.
                 await updateButton.FixedFadeTo(0);
                 await LandingHelper.GoRootPageAsync();
+
+                // Registration does not ask the car's fuel or insurance: the simplified profile
+                // asks them now when either is unknown.
+                var car = await DataStorage.GetActiveVehicleInformationAsync();
+                if (car != null && (car.FuelType == FuelType.Unknown || car.InsuranceType == InsuranceType.Unknown))
+                {
+                    await InsuranceHelper.LoadCompanies();
+                    await App.Navigation.PushModalAsync(new EditSimplifiedCarProfilePage());
+                }
             }
         }
     }

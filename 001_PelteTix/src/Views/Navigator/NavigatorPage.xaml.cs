@@ -138,8 +138,7 @@ namespace PelteTix.Views.Navigator
 
             MapCenterButton.IsVisible = false;
             MapCompassButton.IsVisible = false;
-            // Shown each time: the route's summary and its Start button sit in the panel.
-            await RouterSlidePanel.Show(false);
+            await RouterSlidePanel.Hide(false, false);
         }
 
         private void GuideMode()
@@ -473,6 +472,9 @@ namespace PelteTix.Views.Navigator
         
         private async void OnRoutesUpdated(object sender, EventArgs e)
         {
+            // The route panel (and Start beside it) shows while there are routes.
+            await (ViewModel.RouteList.Count > 0 ? RouterSlidePanel.Show(false) : RouterSlidePanel.Hide(false));
+
             // There is a bug in the sdk
             // The map is not updated with the TransformCenter's Y when zoomTo
             // So delay the zoom 
