@@ -18,9 +18,10 @@ namespace PelteTix.Tests
         /// Signs up a fresh account (Accounts.SignUp), registers a free seed device by its typed code
         /// and a catalogue car (Seat Ibiza 2017, port under the steering wheel), waits for the device
         /// to link, and returns the e-mail once the app shows the page after registration (RootPage,
-        /// or WifiZoneRootPage for a Wi-Fi-only device). <paramref name="service"/>: see FreeDeviceCode.
+        /// or WifiZoneRootPage for a Wi-Fi-only device), the car's fuel and insurance left for later
+        /// ("Not now"), or, with completeProfile, on that form. <paramref name="service"/>: see FreeDeviceCode.
         /// </summary>
-        public static string SignUpOwnerWithCar(string service = null)
+        public static string SignUpOwnerWithCar(string service = null, bool completeProfile = false)
         {
             var email = Accounts.SignUp();
             Screen.Tap("Start");
@@ -37,6 +38,13 @@ namespace PelteTix.Tests
             Screen.Tap("Continue");
             Screen.WaitFor("== DeviceRegistrationFinishedPage", TimeSpan.FromSeconds(30));
             Screen.Tap("Start");
+            if (service != "ServiceType")
+            {
+                Screen.WaitFor("Button \"Not now\"\n", TimeSpan.FromSeconds(30));
+                if (completeProfile)
+                    return email;
+                Screen.Tap("Not now");
+            }
             Screen.WaitFor(service == "ServiceType" ? "== WifiZoneRootPage" : "tabs:", TimeSpan.FromSeconds(30));
             return email;
         }
