@@ -211,9 +211,7 @@ namespace PelteTix.Tests
             Screen.Pick("Fuel type", "Diesel");
             Screen.Tap("Save");
             Screen.WaitFor("tabs:");
-            // My Car, loaded under the form, shows them once refreshed.
             Screen.Tap("My car");
-            Screen.Run("refresh " + Num("SfPullToRefresh"));
             Assert.Contains("Atlas Auto · Third party · March", Screen.WaitFor("2017 · Diesel · 1234BCD"));
         }
 

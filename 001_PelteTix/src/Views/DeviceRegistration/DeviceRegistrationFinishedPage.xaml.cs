@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using PelteTix.Controls;
 using Xamarin.Forms;
 using PelteTix.Extensions;
@@ -31,16 +32,21 @@ namespace PelteTix.Views.DeviceRegistration
 
                 // Navigation starts only after the fade has finished.
                 await updateButton.FixedFadeTo(0);
-                await LandingHelper.GoRootPageAsync();
 
                 // Registration does not ask the car's fuel or insurance: the simplified profile
-                // asks them now when either is unknown (a Wi-Fi-only service has no My Car).
+                // asks them first when either is unknown (a Wi-Fi-only service has no My Car), so
+                // the root page's My Car loads what it saved.
                 var car = Settings.Current.CurrentServiceKind == ServiceKind.OnlyWifi ? null : await DataStorage.GetActiveVehicleInformationAsync();
                 if (car != null && (car.FuelType == FuelType.Unknown || car.InsuranceType == InsuranceType.Unknown))
                 {
                     await InsuranceHelper.LoadCompanies();
-                    await App.Navigation.PushModalAsync(new EditSimplifiedCarProfilePage());
+                    var profile = new EditSimplifiedCarProfilePage();
+                    var closed = new TaskCompletionSource<bool>();
+                    profile.Disappearing += (s, a) => closed.TrySetResult(true);
+                    await Navigation.PushModalAsync(profile);
+                    await closed.Task;
                 }
+                await LandingHelper.GoRootPageAsync();
             }
         }
     }
