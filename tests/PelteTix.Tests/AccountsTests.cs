@@ -53,6 +53,8 @@ namespace PelteTix.Tests
             Assert.Contains("The password is not secure enough.", Alert());
             Screen.Answer();
             Assert.StartsWith("== UserRegistrationPage", Screen.Text);
+            // Cancel closes the form.
+            Assert.Contains("Button \"Create account\"", Screen.Tap("Cancel"));
         }
 
         [Fact]

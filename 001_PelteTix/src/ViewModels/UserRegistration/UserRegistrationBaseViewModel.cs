@@ -21,7 +21,8 @@ namespace PelteTix.ViewModels.UserRegistration
 
         protected UserRegistrationBaseViewModel(PageName pageName) : base(pageName)
         {
-            CancelCommand = CreateCancelCommand(ButtonLabel.Cancel);
+            // The form is the root of the modal it opens in; a code page is pushed over it.
+            CancelCommand = CreateCancelCommand(ButtonLabel.Cancel, isModal: CodeType == null);
         }
 
         public DelegateCommand CancelCommand { get; }
