@@ -165,11 +165,9 @@ namespace PelteTix.Tests
             Screen.Tap("Profile");
             Screen.Tap("Invitations");
             Invite(guest);
-            Screen.Back();
-            Assert.Contains("ALERT \"Log out\" \"Do you want to log out?\"", Screen.Tap("Log out"));
-            Assert.StartsWith("== LandingPage", Screen.Answer("Yes"));
 
-            // The link in the invitation e-mail opens the app.
+            // The link in the invitation e-mail opens the app, at its landing on the guest's phone.
+            Accounts.StartOnLanding();
             Screen.Run("link @INVITATION?email=" + Uri.EscapeDataString(guest));
             Assert.Contains("Entry \"E-mail\" = \"" + guest + "\"", Screen.WaitFor("== UserRegistrationPage"));
             Screen.Type("First name", "Gil");

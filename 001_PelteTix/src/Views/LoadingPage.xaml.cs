@@ -68,6 +68,9 @@ namespace PelteTix.Views
             Image.IsVisible = FakeBackground.IsVisible = Footer.IsVisible = false;
             // The form stays disabled from the XAML until the animation has finished.
             this.LandingForm.IsEnabled = true;
+            // From now on the landing form answers links (an invitation), as it does when it shows again.
+            _notificationTracked = true;
+            NotificationHelper.NotificationTapped += OnNotification;
         }
 
         private void OnNotification(object sender, NotificationEventArgs notification)
