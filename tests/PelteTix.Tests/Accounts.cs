@@ -18,15 +18,7 @@ namespace PelteTix.Tests
         public static string SignUp(string email = null, string password = "Secret123")
         {
             email ??= "user" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@example.com";
-            StartOnLanding();
-            Screen.Tap("Create account");
-            Screen.Type("First name", "Ana");
-            Screen.Type("Last name", "Ruiz");
-            Screen.Type("E-mail", email);
-            Screen.Type("Password", password);
-            Screen.Type("Repeat the password", password);
-            Screen.Tap("ic_checkbox_off");
-            Screen.Tap("Accept");
+            OpenRegistrationForm(email, password);
             Screen.WaitFor("== UserRegistrationEmailValidationPage");
             Screen.Type("Code", ServerHost.Store.CodeSentTo(email));
             Screen.Tap("Accept");
@@ -45,6 +37,20 @@ namespace PelteTix.Tests
             Screen.Type("Password", password);
             Screen.Tap("Log in");
             return GoPast("== LoginPage");
+        }
+
+        /// <summary>From the landing, fills in the sign-up form as Ana Ruiz and sends it; returns the screen after Accept.</summary>
+        public static string OpenRegistrationForm(string email, string password = "Secret123")
+        {
+            StartOnLanding();
+            Screen.Tap("Create account");
+            Screen.Type("First name", "Ana");
+            Screen.Type("Last name", "Ruiz");
+            Screen.Type("E-mail", email);
+            Screen.Type("Password", password);
+            Screen.Type("Repeat the password", password);
+            Screen.Tap("ic_checkbox_off");
+            return Screen.Tap("Accept");
         }
 
         /// <summary>Restarts the app with no session the server still knows, so it shows the landing.</summary>

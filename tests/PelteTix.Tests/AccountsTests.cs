@@ -10,19 +10,6 @@ namespace PelteTix.Tests
     {
         static Store Store => ServerHost.Store;
 
-        static string OpenRegistrationForm(string email, string password = "Secret123")
-        {
-            Accounts.StartOnLanding();
-            Screen.Tap("Create account");
-            Screen.Type("First name", "Ana");
-            Screen.Type("Last name", "Ruiz");
-            Screen.Type("E-mail", email);
-            Screen.Type("Password", password);
-            Screen.Type("Repeat the password", password);
-            Screen.Tap("ic_checkbox_off");
-            return Screen.Tap("Accept");
-        }
-
         static string NewEmail() => "acc" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@example.com";
 
         static string Alert() => Screen.WaitFor("ALERT");
@@ -42,7 +29,7 @@ namespace PelteTix.Tests
         public void RegistrationRefusesAKnownEmailAndAPasswordHoldingTheName()
         {
             var known = Accounts.SignUp();
-            OpenRegistrationForm(known);
+            Accounts.OpenRegistrationForm(known);
             Assert.Contains("There is already an account with this e-mail.", Alert());
             Screen.Answer();
 
@@ -61,7 +48,7 @@ namespace PelteTix.Tests
         public void CodePageRefusesWrongAndExpiredCodesAndResendsANewOne()
         {
             var email = NewEmail();
-            OpenRegistrationForm(email);
+            Accounts.OpenRegistrationForm(email);
             Screen.WaitFor("Type the code we sent to " + email);
             var code = Store.CodeSentTo(email);
 
