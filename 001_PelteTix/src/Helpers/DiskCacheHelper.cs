@@ -67,7 +67,7 @@ namespace PelteTix.Helpers
         }
 
         private static string CacheFileName(string key)
-            => FileSystem.CacheDirectory + "/" + Convert.ToBase64String(Encoding.UTF8.GetBytes(key)) + ".cache";
+            => FileSystem.CacheDirectory + "/" + Convert.ToBase64String(Encoding.UTF8.GetBytes(key)).Replace('/', '_') + ".cache";
 
         #endregion FILE
     }
