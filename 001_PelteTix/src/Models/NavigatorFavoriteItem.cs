@@ -63,11 +63,11 @@ namespace PelteTix.Models
 
         /// <summary>
         /// An overload, not an override of object.Equals, so default collection lookups ignore it.
-        /// Items match on equal non-null Ids, on positions equal under the == operator of
+        /// Items match on equal non-null Ids, on non-null positions equal under the == operator of
         /// GeoCoordinates, or on equal Title and Vicinity.
         /// </summary>
         public bool Equals(NavigatorSearchHistoricItem item) => 
-            (Id != null && item.Id != null && Id == item.Id) || item.Position == Position || (Title == item.Title && Vicinity == item.Vicinity);
+            (Id != null && item.Id != null && Id == item.Id) || (Position != null && item.Position == Position) || (Title == item.Title && Vicinity == item.Vicinity);
 
 
     }
