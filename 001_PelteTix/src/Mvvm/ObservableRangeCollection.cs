@@ -63,9 +63,9 @@ namespace PelteTix.Mvvm
             CheckReentrancy();
 
             // Items that are not found are dropped from this list, so the Remove event names only
-            // what was actually removed. When the argument is itself an IList, that list is the
-            // one being edited.
-            IList<T> itemsRemoved = collection as IList<T> ?? new List<T>(collection);
+            // what was actually removed. The argument is always copied, so the caller's list is
+            // never edited.
+            IList<T> itemsRemoved = new List<T>(collection);
 
             for (int i = 0; i < itemsRemoved.Count; i++)
                 if (!Items.Remove(itemsRemoved[i]))
