@@ -935,7 +935,7 @@ namespace PelteTix.Services
                 FuelType = (int)fuelType,
                 InsuranceType = (int)insuranceType,
                 InsuranceCompany = insuranceCompany,
-                InsuranceExpirationDate = insuranceExpiration > 0 ? (long?) TimeHelper.Timestamp(new DateTime(DateTime.Today.Year + (insuranceExpiration < DateTime.Today.Month ? 1 : 0), insuranceExpiration, 15)): null
+                InsuranceExpirationDate = insuranceExpiration > 0 ? (long?) TimeHelper.Timestamp(new DateTime(DateTime.Today.Year + (insuranceExpiration <= DateTime.Today.Month ? 1 : 0), insuranceExpiration, 15)): null
             };
 
             return await UpdateActiveVehicleInformationAsync(data);
