@@ -20,7 +20,7 @@ namespace PelteTix.Services
 
 		public static async void DeleteStatistics()
 		{
-			await Task.Run(() => DiskCacheHelper.RemoveCache("Statistics"));
+			await Task.Run(() => DiskCacheHelper.RemoveCache(CreateCacheKey("Statistics")));
 		}
 
 		public static async Task<ServicesStatisticsDictionary> GetStatistics()
