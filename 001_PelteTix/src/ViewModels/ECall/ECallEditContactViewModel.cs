@@ -108,6 +108,8 @@ namespace PelteTix.ViewModels.ECall
             switch (args.PropertyName)
             {
                 case nameof(IsBusy):
+                case nameof(ContactName):
+                case nameof(ContactPhoneNumber):
                     RaisePropertyChanged(nameof(CanSubmit));
                     break;
             }
