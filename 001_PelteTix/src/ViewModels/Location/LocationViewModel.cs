@@ -711,9 +711,9 @@ public class LocationViewModel : BaseViewModel, ITabBarNavigationAware, INavigat
 				return;
 			}
 
-			// minDate starts at today and only goes down through items fetched in this pass. Years
-			// skipped as complete do not lower it.
-			var minDate = DateTime.Today;
+			// minDate starts at the earliest day already held for this service, years skipped as
+			// complete included, or at today, and goes down through items fetched in this pass.
+			var minDate = serviceStatistics?.Days.Count > 0 ? serviceStatistics.Days.Keys.Min() : DateTime.Today;
 			// This stays true unless some fetched year returns at least one item. It then drives
 			// StatisticsIsEmpty.
 			var auxiliaryQueryHasData = true;
