@@ -158,16 +158,20 @@ namespace PelteTix.ViewModels.Marketing
 
         private async void CallShop()
         {
-            IsBusy = true;
-            AnalyticsLogButtonClick(ButtonLabel.PromotionPhoneToShop);
             // ClosetsPlace is assigned only in OnMapReady. Before that, or with no places, it is
             // null.
+            if (ClosetsPlace == null)
+                return;
+            IsBusy = true;
+            AnalyticsLogButtonClick(ButtonLabel.PromotionPhoneToShop);
             await CallPhoneHelper.CallPhone(ClosetsPlace.Phone);
             IsBusy = false;
         }
 
         private async void NavigateToShop()
         {
+            if (ClosetsPlace == null)
+                return;
             IsBusy = true;
             AnalyticsLogButtonClick(ButtonLabel.PromotionNavigateToShop);
             await Navigation.PushAsync(new NavigatorPage(
