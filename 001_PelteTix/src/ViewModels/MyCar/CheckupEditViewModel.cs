@@ -194,6 +194,7 @@ namespace PelteTix.ViewModels.MyCar
             {
                 case nameof(IsBusy):
                 case nameof(LimitType):
+                case nameof(TypeIndex):
                 case nameof(TypeIndexValidationState):
                 case nameof(NameValidationState):
                 case nameof(KilometersValidationState):
