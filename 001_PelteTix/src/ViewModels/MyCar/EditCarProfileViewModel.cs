@@ -128,7 +128,7 @@ namespace PelteTix.ViewModels.MyCar
 
 			// Zero or missing mileage leaves the entry empty instead of showing "0".
 			if (CarInfo.Mileage?.CompareTo(0) > 0)
-				Mileage = CarInfo.Mileage.Value.ToString(CultureInfo.InvariantCulture);
+				Mileage = CarInfo.Mileage.Value.ToString(CultureInfo.CurrentCulture);
 
 			if (CarInfo.Year?.CompareTo(0) > 0)
 				Year = CarInfo.Year.Value.ToString(CultureInfo.InvariantCulture);
