@@ -102,7 +102,7 @@ namespace PelteTix.ViewModels.Navigator
             // Picks the first saved favourite that matches on Id (tried only when this place has
             // one), on equal position or on equal vicinity text. Favorite is null when none
             // matches.
-            Favorite = Settings.Current.NavigatorFavorites.FirstOrDefault(f => ((Id != null && f.Id == Id) || f.Position == Position || f.Vicinity == Vicinity));
+            Favorite = Settings.Current.NavigatorFavorites.FirstOrDefault(f => ((Id != null && f.Id == Id) || f.Position == Position || (Vicinity != null && f.Vicinity == Vicinity)));
         }
     }
 }
