@@ -217,6 +217,10 @@ namespace PelteTix.ViewModels.Navigator
 
             lock (_searchLocker)
             {
+                if (_currentSearch != request)
+                {
+                    return;
+                }
                 _currentSearch = null;
                 // The list is replaced only on success, so a failed request leaves the previous
                 // suggestions visible.
@@ -249,6 +253,11 @@ namespace PelteTix.ViewModels.Navigator
 
             lock (_searchLocker)
             {
+                if (_currentSearch != request)
+                {
+                    IsBusy = false;
+                    return;
+                }
                 _currentSearch = null;
                 switch (error)
                 {
@@ -290,7 +299,7 @@ namespace PelteTix.ViewModels.Navigator
         {
             // Suppresses live suggestions for the assignment below, which would otherwise cancel
             // this search.
-            _doNotSuggest = true;
+            _doNotSuggest = _searchTerm != searchTerm;
             SearchTerm = searchTerm;
             CancelSearch();
             if (!string.IsNullOrWhiteSpace(searchTerm))
