@@ -1327,8 +1327,13 @@ namespace PelteTix.ViewModels.Navigator
 
                 default:
                     // Offline shows the network alert, and a cancelled calculation shows nothing.
-                    // Every case here ends in CleanRouter, which returns to StandBy and restores
-                    // the previous place.
+                    // A calculation cancelled because a newer one has started leaves the router
+                    // untouched. Every other case here ends in CleanRouter, which returns to
+                    // StandBy and restores the previous place.
+                    if (routingError == RoutingError.Cancelled && this._currentCoreRouter != null)
+                    {
+                        break;
+                    }
                     this.CancelRouting();
                     if (routingError == RoutingError.Offline)
                     {
