@@ -22,7 +22,7 @@ namespace PelteTix.Views.Dashboard.Widgets
         /// <param name="ratio">The relative height ratio to use.</param>
         protected Widget(double min, double max, double ratio)
         {
-            var height = Math.Max(max, Math.Min(min, DeviceDisplayInfo.UnitsWidth * ratio));
+            var height = Math.Max(min, Math.Min(max, DeviceDisplayInfo.UnitsWidth * ratio));
             RowDefinitions = new RowDefinitionCollection { new RowDefinition { Height = height } };
             HeightRequest = height;
             InitializeComponent();
