@@ -81,6 +81,7 @@ namespace PelteTix.Views
         public override void HasDisappear()
         {
             NotificationHelper.NotificationTapped -= OnNotification;
+            _notificationTracked = false;
             base.HasDisappear();
         }
 
@@ -109,7 +110,7 @@ namespace PelteTix.Views
             }
             else if (_landingFormVisible && !_notificationTracked)
             {
-                _notificationTracked = true; //Do this once
+                _notificationTracked = true; //Do this once per appearance
                 NotificationHelper.NotificationTapped += OnNotification;
             }
         }
