@@ -32,7 +32,7 @@ namespace PelteTix.Views.Marketing
         /// </summary>
         public static readonly double PromotionCellHeight =
                                   Math.Round(ImagesInListHeight +
-                                            (Theme.MinimumSpacing * Theme.MediumSpacing * 2) +
+                                            (Theme.MinimumSpacing + Theme.MediumSpacing * 2) +
                                              Theme.NormalFont + Theme.SmallFont * 3 + 2);
     }
 }
