@@ -122,7 +122,7 @@ namespace PelteTix.Views.MyCar
         {
             int result = 0;
             var currentDate = DateTime.Now;
-            var firstOfLastMonth = new DateTime(currentDate.Year, currentDate.Month, 1);
+            var firstOfLastMonth = new DateTime(currentDate.Year, currentDate.Month, 1).AddMonths(-1);
             var lastOfLastMonth = firstOfLastMonth.AddMonths(1).AddDays(-1);
             if (ViewModel.Vehicle?.MonthlyTrips != null)
                 ViewModel.Vehicle.MonthlyTrips.Foreach(trip =>
