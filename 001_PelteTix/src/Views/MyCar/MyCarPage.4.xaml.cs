@@ -174,7 +174,7 @@ namespace PelteTix.Views.MyCar
 				// Arguments are always passed as kilometers then days, so every text must use {0}
 				// for kilometres and {1} for days. The combined text is chosen only when both are
 				// above zero.
-				return string.Format(days > 0 && kilometers > 0 ? AppTexts.Checkup_Days_And_Kilometers_Until_Chekup : (days > 0 ? AppTexts.Checkup_Days_Until_Chekup : AppTexts.Checkup_Kilometers_Until_Chekup), kilometers, days);
+				return string.Format(days > 0 && kilometers > 0 ? AppTexts.Checkup_Days_And_Kilometers_Until_Chekup : (days > 0 || kilometers < 0 ? AppTexts.Checkup_Days_Until_Chekup : AppTexts.Checkup_Kilometers_Until_Chekup), kilometers, days);
 			}
 
 			return null;
