@@ -67,10 +67,10 @@ namespace PelteTix.Droid.Fcm
 				return;
 			}
 
-			// This is the millisecond part of the clock (0–999). It serves as both the
-			// notification id and the PendingIntent request code, so a later message with the same
-			// value replaces the earlier notification.
-			var id = DateTime.Now.Millisecond;
+			// This is a per-message counter seeded from the clock. It serves as both the
+			// notification id and the PendingIntent request code, so each message keeps its own
+			// notification.
+			var id = System.Threading.Interlocked.Increment(ref _lastNotificationId);
 			var intent = new Android.Content.Intent(this, typeof(MainActivity))
 				.SetFlags(Android.Content.ActivityFlags.SingleTop | Android.Content.ActivityFlags.ClearTop | Android.Content.ActivityFlags.NoAnimation | Android.Content.ActivityFlags.FromBackground);
 			data.TryGetValue("extra", out var extra);
@@ -138,5 +138,7 @@ namespace PelteTix.Droid.Fcm
 		}
 
 		readonly List<string> _notificationHistory = new List<string>();
+
+		static int _lastNotificationId = unchecked((int) DateTime.UtcNow.Ticks);
 	}
 }
