@@ -14,20 +14,22 @@ namespace PelteTix.Droid.Helpers
         /// </summary>
         public static IEnumerable<AddressBookContact> GetContacts(System.Func<AddressBookContact, bool> filter)
         {
-            var cursor = MainActivityBase.Current.ApplicationContext.ContentResolver.Query(ContactsContract.Contacts.ContentUri, null, null, null, null);
-            if (cursor.Count == 0)
-                yield break;
-
-            while (cursor.MoveToNext())
+            using (var cursor = MainActivityBase.Current.ApplicationContext.ContentResolver.Query(ContactsContract.Contacts.ContentUri, null, null, null, null))
             {
-                // Each contact runs two more queries, one for emails and one for phone numbers,
-                // and the ToList calls force them right away.
-                var contact = CreateContact(cursor);
-                if (filter != null && !filter(contact))
-                    continue;
+                if (cursor.Count == 0)
+                    yield break;
 
-                if (!string.IsNullOrWhiteSpace(contact.DisplayName))
-                    yield return contact;
+                while (cursor.MoveToNext())
+                {
+                    // Each contact runs two more queries, one for emails and one for phone numbers,
+                    // and the ToList calls force them right away.
+                    var contact = CreateContact(cursor);
+                    if (filter != null && !filter(contact))
+                        continue;
+
+                    if (!string.IsNullOrWhiteSpace(contact.DisplayName))
+                        yield return contact;
+                }
             }
         }
 
