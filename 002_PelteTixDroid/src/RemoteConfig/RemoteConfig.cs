@@ -42,15 +42,15 @@ namespace PelteTix.Droid.RemoteConfig
                 var fetchTask = FirebaseRemoteConfig.Instance.FetchAsync(TimeSpan.FromHours(12).Ticks / TimeSpan.TicksPerSecond);
                 // The fetch is raced against a one-second delay, so a later ApplyAsync(true) waits
                 // at most about a second and then uses whatever values are active.
-                _fetchTask = Task.WhenAny(fetchTask, Task.Delay(1000, cts.Token));
+                _fetchTask = Task.WhenAny(fetchTask, Task.Delay(1000));
             }
             catch (System.Exception ex)
             {
                 CrashHelper.TrackError(ex);
                 Debugger.Break();
             }
-            // Cancelling right away makes the delay task end as cancelled almost at once, so in
-            // practice the race usually finishes with the delay rather than the fetch.
+            // The delay does not observe this token, so cancelling it leaves the race to finish
+            // with whichever of the fetch or the delay completes first.
             cts.Cancel(false);
         }
 
