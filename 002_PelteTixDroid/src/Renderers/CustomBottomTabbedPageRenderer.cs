@@ -195,6 +195,7 @@ namespace PelteTix.Droid.Renderers
 			var itemView = (ViewGroup) menuItemView;
 			
 			var iconTopMargin = 0;
+			var labelRemoved = false;
 
 			var displayMetrics = Resources.DisplayMetrics;
 			var itemViewChildCount = itemView.ChildCount;
@@ -219,12 +220,16 @@ namespace PelteTix.Droid.Renderers
 					{
 						iconTopMargin = viewGroup.Height;
 						itemView.RemoveViewAt(j);
+						labelRemoved = true;
 					}
 				}
 			}
 
-			itemView.SetPadding(menuItemView.PaddingLeft, (itemView.PaddingTop + iconTopMargin) / 2,
-				menuItemView.PaddingRight, menuItemView.PaddingBottom);
+			if (labelRemoved)
+			{
+				itemView.SetPadding(menuItemView.PaddingLeft, (itemView.PaddingTop + iconTopMargin) / 2,
+					menuItemView.PaddingRight, menuItemView.PaddingBottom);
+			}
 		}
 
 		/// <summary>
