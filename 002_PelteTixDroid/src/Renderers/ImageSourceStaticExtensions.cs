@@ -44,14 +44,15 @@ namespace PelteTix.Droid.Renderers
 
         public static ImageSource GetSource(this Bitmap bitmap)
         {
-            // The stream is never disposed here because the FromStream delegate hands out this
-            // same instance each time it is called.
+            // The stream is never disposed here; the FromStream delegate hands out a fresh
+            // stream over a copy of its bytes each time it is called.
             MemoryStream ms = new MemoryStream();
             bitmap.Compress(Bitmap.CompressFormat.Png, 100, ms);
             // Rewinds the stream after Compress so readers start at the first PNG byte; quality
             // 100 is ignored for PNG, which is lossless.
             ms.Seek(0, System.IO.SeekOrigin.Begin);
-            return ImageSource.FromStream(() => ms);
+            byte[] bytes = ms.ToArray();
+            return ImageSource.FromStream(() => new MemoryStream(bytes));
         }
     }
 }
