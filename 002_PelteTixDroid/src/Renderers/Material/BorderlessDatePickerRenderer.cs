@@ -320,6 +320,12 @@ namespace PelteTix.Droid.Renderers.Material
                         // DatePicker.Month is already zero-based, so it is passed as it is, with
                         // no minus one.
                         _dialog = CreateDatePickerDialog(dialog.DatePicker.Year, dialog.DatePicker.Month, dialog.DatePicker.DayOfMonth);
+                        UpdateMinimumDate();
+                        UpdateMaximumDate();
+                        if (AndroidVersion.IsLollipopOrNewer)
+                        {
+                            _dialog.CancelEvent += OnCancelButtonClicked;
+                        }
                         _dialog.Show();
                     }
                 }
