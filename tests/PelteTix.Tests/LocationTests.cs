@@ -56,7 +56,7 @@ namespace PelteTix.Tests
             {
                 var trips = records["routes"].Where(r => Day(r) >= Store.Ms(start) && Day(r) < Store.Ms(start.AddDays(7))).ToList();
                 screen = Screen.WaitFor($"Label \"{trips.Count} routes\"");
-                Assert.Contains($"Label \"{trips.Sum(r => (double)r["Distance"]):0.#} km\"", screen);
+                Assert.Contains($"Label \"{Math.Round(trips.Sum(r => (double)r["Distance"]), 0)} km\"", screen);
                 Screen.Tap("‹");
             }
             Assert.Matches(@"Chart [A-Z]{3} \d+ km, [A-Z]{3} ", Screen.Tap("›"));
