@@ -97,6 +97,18 @@ namespace PelteTix.Tests
             Assert.StartsWith("== LocationPage", Screen.Back());
             screen = Screen.Tap("Go to my car");
             Assert.True(screen.IndexOf("Label \"My car\"") < screen.IndexOf("Label \"Museum of Fine Arts\""));
+
+            // Typing after a search by the button suggests again, and each term searched from a
+            // suggestion joins the history beside the others.
+            Screen.Type("Search for an address or place", "Madrid");
+            Screen.Tap(Screen.Text.Split('\n').Last(l => l.StartsWith("  toolbar:")).Split('[', ']')[1]);
+            Screen.Type("Search for an address or place", "Park");
+            Screen.Run("tap " + Near("\"<b>Park</b>ing\""));
+            Screen.Type("Search for an address or place", "Car");
+            Screen.Run("tap " + Near("\"<b>Car</b> repair\""));
+            screen = Screen.Type("Search for an address or place", "");
+            Assert.Contains("Label \"Parking\"", screen);
+            Assert.Contains("Label \"Car repair\"", screen);
             Assert.StartsWith("== NavigatorPage", Screen.Run("tap " + Near("Museum of Fine Arts")));
         }
 
