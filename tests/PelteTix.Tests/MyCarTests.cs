@@ -96,6 +96,9 @@ namespace PelteTix.Tests
             Screen.Pick("Type", "Oil change");
             Assert.DoesNotContain("Entry \"Name\"", Screen.Text);  // a name only for type Other
             Screen.Type(Num("Entry \"Kilometres\""), "15000");
+            // Type Other needs its name before it can be saved.
+            Assert.Contains("Button \"Save\" (disabled)", Screen.Pick("Type", "Other"));
+            Screen.Pick("Type", "Oil change");
             Screen.Tap("Save");
             Screen.WaitFor("Oil change: 15000 km");
             var checkup = ServerHost.Store.Checkups.Single(c => (long)c["VehicleId"] == vehicle);
