@@ -63,6 +63,24 @@ namespace PelteTix.Tests
             // The units and period pickers stand just before "‹".
             Assert.Matches(@"Chart [A-Z]{3} \d+h \d\dm, [A-Z]{3} ", Screen.Run($"pick {Screen.Find("‹") - 2} Time"));
             Assert.Matches(@"Chart \d+ [A-Z]{3}-\d+ [A-Z]{3} \d+h \d\dm,", Screen.Run($"pick {Screen.Find("‹") - 1} Month"));
+
+            // A day of last year: the year chart goes back to it, also after the next start, which
+            // reads that year from the cache as complete.
+            var lastYear = new DateTime(DateTime.Today.Year - 1, 6, 15);
+            lock (ServerHost.Store)
+            {
+                ((JArray)records["statistics"]).Add(new JObject { ["DaysAgo"] = (DateTime.Today - lastYear).Days, ["Distance"] = 30.0, ["Minutes"] = 40, ["Routes"] = 1 });
+                ((JObject)ServerHost.Store.Users.Last().Service)["FirstYearWithStatistics"] = lastYear.Year;
+            }
+            for (var start = 0; start < 2; start++)
+            {
+                AppHost.Start();
+                Screen.WaitFor("tabs:");
+                Screen.Tap("Location");
+                Screen.WaitFor("Label \"Calle de Serrano 70\\n28006 Madrid\"");
+                Assert.DoesNotContain("Button \"‹\" (disabled)", Screen.Run($"pick {Screen.Find("‹") - 1} Year"));
+                Assert.Contains("Button \"‹\" (disabled)", Screen.Tap("‹"));
+            }
         }
 
         [Fact]
