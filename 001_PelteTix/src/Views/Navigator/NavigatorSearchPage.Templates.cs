@@ -7,7 +7,7 @@ using Xamarin.Forms;
 namespace PelteTix.Views.Navigator
 {
     /// <summary>
-    /// The controls InitializeComponent (.2) builds, the tap on either list, and the loaders of its row
+    /// The controls InitializeComponent (NavigatorSearchPage.Layout.cs) builds, the tap on either list, and the loaders of its row
     /// templates: each loader builds its row with the piece that holds it.
     /// </summary>
     public partial class NavigatorSearchPage
