@@ -10,7 +10,7 @@ namespace PelteTix.Views.MyCar
 {
     public partial class MyCarPage : CustomPage
     {
-        private sealed partial class fc
+        private sealed partial class CheckupTemplate
         {
             internal object[] parentValues;
 

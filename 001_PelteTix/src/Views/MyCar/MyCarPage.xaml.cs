@@ -16,7 +16,7 @@ namespace PelteTix.Views.MyCar
         public MyCarPage()
         {
             InitializeComponent();
-            BindableLayout.SetItemTemplate(CheckupsList, new DataTemplate(() => new fc { parentValues = new object[] { this } }.LoadDataTemplate()));
+            BindableLayout.SetItemTemplate(CheckupsList, new DataTemplate(() => new CheckupTemplate { parentValues = new object[] { this } }.LoadDataTemplate()));
 
 			Banner.Analytics = (PageName.MyCar, ButtonLabel.Banner);
             // Leaves SmallSpacing on each side, so the banner spans the screen width minus two
