@@ -152,49 +152,49 @@ namespace PelteTix.Views.Location
 
             #endregion
 
-            #region FromImage
+            #region DistanceLabel
 
-            Label fromImage = new Label();
+            Label distanceLabel = new Label();
 
-            fromImage.SetValue(Grid.RowProperty, (Int32)(0));
+            distanceLabel.SetValue(Grid.RowProperty, (Int32)(0));
             // Shares row 0, column 1 with the date label; it is end-aligned so both fit on one
             // line, and the two can overlap if the text is long.
-            fromImage.SetValue(Grid.ColumnProperty, (Int32)(1));
-            fromImage.SetBinding(Label.TextProperty, new Binding("Distance", converter: (IValueConverter)GetStaticResource("DistanceToTextConverter")));
-            fromImage.SetValue(Label.TextColorProperty, Theme.Accent);
-            fromImage.SetValue(View.HorizontalOptionsProperty, LayoutOptions.End);
-            fromImage.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.End);
-            fromImage.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
-            fromImage.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
-            fromImage.Style = (Style)GetStaticResource("SmallLabelStyle");
+            distanceLabel.SetValue(Grid.ColumnProperty, (Int32)(1));
+            distanceLabel.SetBinding(Label.TextProperty, new Binding("Distance", converter: (IValueConverter)GetStaticResource("DistanceToTextConverter")));
+            distanceLabel.SetValue(Label.TextColorProperty, Theme.Accent);
+            distanceLabel.SetValue(View.HorizontalOptionsProperty, LayoutOptions.End);
+            distanceLabel.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.End);
+            distanceLabel.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+            distanceLabel.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
+            distanceLabel.Style = (Style)GetStaticResource("SmallLabelStyle");
 
-            __messageLayout.Children.Add(fromImage);
+            __messageLayout.Children.Add(distanceLabel);
 
 
             #endregion
 
-            #region ToImage
+            #region EndAddressLabel
 
-            Label toImage = new Label();
+            Label endAddressLabel = new Label();
 
-            toImage.SetValue(Grid.RowProperty, (Int32)(1));
-            toImage.SetValue(Grid.ColumnProperty, (Int32)(1));
-            toImage.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Start);
-            toImage.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Start);
-            toImage.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
-            toImage.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
+            endAddressLabel.SetValue(Grid.RowProperty, (Int32)(1));
+            endAddressLabel.SetValue(Grid.ColumnProperty, (Int32)(1));
+            endAddressLabel.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Start);
+            endAddressLabel.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Start);
+            endAddressLabel.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+            endAddressLabel.SetValue(Label.VerticalTextAlignmentProperty, TextAlignment.Center);
 
 
             #region Binding
 
             Binding __bindingExtension3 = new Binding("EndAddress");
 
-            toImage.SetBinding(Label.TextProperty, __bindingExtension3);
+            endAddressLabel.SetBinding(Label.TextProperty, __bindingExtension3);
 
             #endregion
-            toImage.SetValue(Label.TextColorProperty, Theme.SecondaryText);
-            toImage.Style = (Style)GetStaticResource("SmallLabelStyle");
-            __messageLayout.Children.Add(toImage);
+            endAddressLabel.SetValue(Label.TextColorProperty, Theme.SecondaryText);
+            endAddressLabel.Style = (Style)GetStaticResource("SmallLabelStyle");
+            __messageLayout.Children.Add(endAddressLabel);
 
 
             #endregion
