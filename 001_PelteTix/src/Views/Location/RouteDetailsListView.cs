@@ -74,7 +74,7 @@ namespace PelteTix.Views.Location
 			int groupSum = 0;
 			double groupKm = 0.0;
 			EventModel groupStartEvent = (EventModel) null;
-			EventModel movementEvent1 = (EventModel) null;
+			EventModel previousEvent = (EventModel) null;
 			EventModel groupPreviousEvent = this.DetailsSource.First<EventModel>();
 
 			void FlushGroup(EventModel endEvent)
@@ -167,23 +167,23 @@ namespace PelteTix.Views.Location
             {
                 AddEvent(groupPreviousEvent.Date.ToString("T"), Event.EventTypeName(EventType.PowerOnOBD, false), false);
 			}
-			foreach (EventModel movementEvent2 in this.DetailsSource)
+			foreach (EventModel currentEvent in this.DetailsSource)
 			{
-				if (movementEvent2.OriginalEvent.IsMovement)
+				if (currentEvent.OriginalEvent.IsMovement)
 				{
-					int movementEvent1Speed = movementEvent2.OriginalEvent.Speed;
+					int speed = currentEvent.OriginalEvent.Speed;
 					if (groupStartEvent == null)
-						groupStartEvent = movementEvent2;
-					else if (movementEvent1Speed == 0 && groupSum != 0 || movementEvent1Speed != 0 && groupSum == 0)
+						groupStartEvent = currentEvent;
+					else if (speed == 0 && groupSum != 0 || speed != 0 && groupSum == 0)
 					{
-						FlushGroup(movementEvent2);
-						groupStartEvent = movementEvent2;
+						FlushGroup(currentEvent);
+						groupStartEvent = currentEvent;
 						// The new group is timed from the last event of the closed group, so
 						// consecutive groups share a boundary time.
-						groupPreviousEvent = movementEvent1;
+						groupPreviousEvent = previousEvent;
 					}
-					groupSum += movementEvent1Speed;
-					groupKm += movementEvent2.OriginalEvent.PartialMileage;
+					groupSum += speed;
+					groupKm += currentEvent.OriginalEvent.PartialMileage;
 					++groupCount;
 				}
 				else
@@ -192,14 +192,14 @@ namespace PelteTix.Views.Location
 					{
 						// A non-movement event that closes a group still adds its partial mileage
 						// to that group.
-						if (movementEvent2 != groupStartEvent)
-							groupKm += movementEvent2.OriginalEvent.PartialMileage;
-						FlushGroup(movementEvent2);
+						if (currentEvent != groupStartEvent)
+							groupKm += currentEvent.OriginalEvent.PartialMileage;
+						FlushGroup(currentEvent);
 					}
-					AddEvent(movementEvent2.Date.ToString("T"), movementEvent2.EventText, movementEvent2.IsAlert);
-					groupPreviousEvent = movementEvent2;
+					AddEvent(currentEvent.Date.ToString("T"), currentEvent.EventText, currentEvent.IsAlert);
+					groupPreviousEvent = currentEvent;
 				}
-				movementEvent1 = movementEvent2;
+				previousEvent = currentEvent;
 			}
 			if (groupStartEvent != null)
             {
