@@ -9,6 +9,6 @@ namespace PelteTix.Interfaces
     public interface IRemoteConfig
     {
         void Load();
-        Task<bool> ApplyAsync(bool throwErrorIfChanged = false);
+        Task<bool> ApplyAsync(bool wait = false);
     }
 }

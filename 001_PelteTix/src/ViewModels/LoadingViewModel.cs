@@ -98,7 +98,7 @@ namespace PelteTix.ViewModels
             // Progress moves forward here whichever way the session ended.
             Progress = 0.85;
 
-            await RemoteConfig.ApplyAsync(throwErrorIfChanged: true);
+            await RemoteConfig.ApplyAsync(wait: true);
 
             // If there are scheduled notifications from past session, cancel them.
             if (SessionManager.IsLoggedIn)
