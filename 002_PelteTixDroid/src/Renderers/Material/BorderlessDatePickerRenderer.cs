@@ -354,9 +354,9 @@ namespace PelteTix.Droid.Renderers.Material
 
             if (_dialog == null)
             {
-                var eOnTextFieldClicked = Element;
+                var view = Element;
                 ((IElementController)Element).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
-                DateTime date = eOnTextFieldClicked.Date ?? DateTime.Today;
+                DateTime date = view.Date ?? DateTime.Today;
                 // Android months are zero-based, so March (3) is passed as 2; a null date starts
                 // the dialog at today.
                 _dialog = CreateDatePickerDialog(date.Year, date.Month - 1, date.Day);
