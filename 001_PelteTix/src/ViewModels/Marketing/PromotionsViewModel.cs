@@ -181,7 +181,7 @@ namespace PelteTix.ViewModels.Marketing
         {
             // "All" (the first chip) sends no tag.
             var tag = PromotionTagsItems.FirstOrDefault(t => t.Current);
-            var tags = tag == null || tag == PromotionTagsItems[0] ? null : new[] { (long)tag.Id };
+            var tags = tag == null || tag == PromotionTagsItems[0] ? null : new[] { tag.Id };
             var excerpts = await DataStorage.MarketingPromotionsAsync(PromotionsList.Current, PageSize, tags,
                 includeNonredeemable: Tenant.UIShowNonredeemablePromotions);
             if (excerpts == null)

@@ -645,7 +645,7 @@ namespace PelteTix.ViewModels.Navigator
 
             this._map.PositionIndicator.IsVisible = true;
             this._map.PositionIndicator.IsAccuracyIndicatorVisible = true;
-            this._map.PositionIndicator.ZIndex = (int)ZIndexPositionIndicator;
+            this._map.PositionIndicator.ZIndex = ZIndexPositionIndicator;
 
             // Traffic
             this._map.TrafficInfoVisible = true;
@@ -904,7 +904,7 @@ namespace PelteTix.ViewModels.Navigator
             {
                 var marker = new MapMarker(favorite.Position, MapsHelper.GetFavoriteMarkerIcon(favorite.Type))
                 {
-                    ZIndex = (int)ZIndexFavorites
+                    ZIndex = ZIndexFavorites
                 };
                 this._map.AddMapObject(marker);
                 // The marker-to-favorite map is rebuilt in full each time, so tap lookups always
@@ -1054,11 +1054,11 @@ namespace PelteTix.ViewModels.Navigator
             if (!justEndPosition)
             {
                 var firstWaypoint = route.Waypoints.First().NavigablePosition;
-                this._map.AddMapObject(this._routeStarMarker = new MapMarker(firstWaypoint, MapsHelper.MarkerRouteStart) { ZIndex = (int)ZIndexRouteMarkers });
+                this._map.AddMapObject(this._routeStarMarker = new MapMarker(firstWaypoint, MapsHelper.MarkerRouteStart) { ZIndex = ZIndexRouteMarkers });
             }
 
             var lastWaypoint = route.Waypoints.Last().NavigablePosition;
-            this._map.AddMapObject(this._routeEndMarker = new MapMarker(lastWaypoint, MapsHelper.MarkerRouteEnd) { ZIndex = (int)ZIndexRouteMarkers });
+            this._map.AddMapObject(this._routeEndMarker = new MapMarker(lastWaypoint, MapsHelper.MarkerRouteEnd) { ZIndex = ZIndexRouteMarkers });
         }
 
         private void ClearRouteMarkers()
