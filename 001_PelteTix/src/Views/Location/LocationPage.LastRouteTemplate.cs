@@ -46,11 +46,11 @@ namespace PelteTix.Views.Location
 
             TintedImage userRoutePictureImage = new TintedImage();
 
-            userRoutePictureImage.SetValue(Grid.RowProperty, (Int32)(0));
-            userRoutePictureImage.SetValue(Grid.ColumnProperty, (Int32)(0));
+            userRoutePictureImage.SetValue(Grid.RowProperty, 0);
+            userRoutePictureImage.SetValue(Grid.ColumnProperty, 0);
             // The icon spans both rows, so the date line and the address line share the one column
             // on its right.
-            userRoutePictureImage.SetValue(Grid.RowSpanProperty, (Int32)(2));
+            userRoutePictureImage.SetValue(Grid.RowSpanProperty, 2);
             userRoutePictureImage.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
             userRoutePictureImage.SetValue(View.VerticalOptionsProperty, LayoutOptions.Start);
             // Shifts the icon down 4 units on Android only, to line its top up with the first text
@@ -69,8 +69,8 @@ namespace PelteTix.Views.Location
 
             Label userMessageLabel = new Label();
 
-            userMessageLabel.SetValue(Grid.RowProperty, (Int32)(0));
-            userMessageLabel.SetValue(Grid.ColumnProperty, (Int32)(1));
+            userMessageLabel.SetValue(Grid.RowProperty, 0);
+            userMessageLabel.SetValue(Grid.ColumnProperty, 1);
             userMessageLabel.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Start);
             userMessageLabel.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Start);
             userMessageLabel.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
@@ -106,7 +106,7 @@ namespace PelteTix.Views.Location
 
             Span span1 = new Span();
             // Two spaces separate the date from the start time.
-            span1.SetValue(Span.TextProperty, (String)("  "));
+            span1.SetValue(Span.TextProperty, "  ");
             #endregion
             formattedString.Spans.Add(span1);
 
@@ -127,7 +127,7 @@ namespace PelteTix.Views.Location
             #region Span
 
             Span span3 = new Span();
-            span3.SetValue(Span.TextProperty, (String)(" - "));
+            span3.SetValue(Span.TextProperty, " - ");
             #endregion
             formattedString.Spans.Add(span3);
 
@@ -156,10 +156,10 @@ namespace PelteTix.Views.Location
 
             Label distanceLabel = new Label();
 
-            distanceLabel.SetValue(Grid.RowProperty, (Int32)(0));
+            distanceLabel.SetValue(Grid.RowProperty, 0);
             // Shares row 0, column 1 with the date label; it is end-aligned so both fit on one
             // line, and the two can overlap if the text is long.
-            distanceLabel.SetValue(Grid.ColumnProperty, (Int32)(1));
+            distanceLabel.SetValue(Grid.ColumnProperty, 1);
             distanceLabel.SetBinding(Label.TextProperty, new Binding("Distance", converter: (IValueConverter)GetStaticResource("DistanceToTextConverter")));
             distanceLabel.SetValue(Label.TextColorProperty, Theme.Accent);
             distanceLabel.SetValue(View.HorizontalOptionsProperty, LayoutOptions.End);
@@ -177,8 +177,8 @@ namespace PelteTix.Views.Location
 
             Label endAddressLabel = new Label();
 
-            endAddressLabel.SetValue(Grid.RowProperty, (Int32)(1));
-            endAddressLabel.SetValue(Grid.ColumnProperty, (Int32)(1));
+            endAddressLabel.SetValue(Grid.RowProperty, 1);
+            endAddressLabel.SetValue(Grid.ColumnProperty, 1);
             endAddressLabel.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Start);
             endAddressLabel.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Start);
             endAddressLabel.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
