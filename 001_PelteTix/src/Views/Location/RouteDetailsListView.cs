@@ -48,7 +48,7 @@ namespace PelteTix.Views.Location
 			}
 
 			// Clearing first means a null or empty source shows nothing.
-			this.Content = (View) null;
+			this.Content = null;
 			if (this.DetailsSource == null || !this.DetailsSource.Any<EventModel>())
 				return;
 			Style smallLabelStyle = Application.Current.Resources.GetStyle("SmallLabelStyle");
@@ -69,12 +69,12 @@ namespace PelteTix.Views.Location
 				RowDefinitions = new RowDefinitionCollection()
 			};
 			int rows = 0;
-			string previousLeftText = (string) null;
+			string previousLeftText = null;
 			int groupCount = 0;
 			int groupSum = 0;
 			double groupKm = 0.0;
-			EventModel groupStartEvent = (EventModel) null;
-			EventModel previousEvent = (EventModel) null;
+			EventModel groupStartEvent = null;
+			EventModel previousEvent = null;
 			EventModel groupPreviousEvent = this.DetailsSource.First<EventModel>();
 
 			void FlushGroup(EventModel endEvent)
@@ -103,7 +103,7 @@ namespace PelteTix.Views.Location
 					text = string.Format(string.IsNullOrWhiteSpace(distanceText) ? AppTexts.RouteDetails_MovementGroup_Movement_WO_Distance : AppTexts.RouteDetails_MovementGroup_Movement, (object) FormatTime(endEvent.Date - groupPreviousEvent.Date), (object) averageSpeed, (object) distanceText);
 				}
 				AddEvent(timeText, text, false);
-				groupStartEvent = (EventModel) null;
+				groupStartEvent = null;
 				groupCount = 0;
 				groupSum = 0;
 				groupKm = 0.0;
@@ -121,7 +121,7 @@ namespace PelteTix.Views.Location
 						HorizontalTextAlignment = TextAlignment.Start,
 						Style = smallLabelStyle
 					}
-					: (Label) null;
+					: null;
 				previousLeftText = leftText;
 				Label rightLabel = new Label()
 				{
