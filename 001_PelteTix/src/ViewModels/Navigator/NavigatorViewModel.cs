@@ -872,10 +872,8 @@ namespace PelteTix.ViewModels.Navigator
                 var selectedObjects = this._map.GetSelectedObjectsNearby(point, SelectableMapObject.All);
                 // @Context: We try to obtain a marker, because normally the the marker is in the place that you have choose.
                 IMapViewObject selectedMarker = selectedObjects.FirstOrDefault(o => o is MapMarker);
-                IMapViewObject selectedObject = selectedMarker
-                                                ?? selectedObjects.FirstOrDefault(o => !(o is MapMarker));
-
-                return selectedObject;
+                return selectedMarker
+                       ?? selectedObjects.FirstOrDefault(o => !(o is MapMarker));
             }
             catch (Exception ex)
             {
@@ -985,8 +983,7 @@ namespace PelteTix.ViewModels.Navigator
         /// <param name="poi">MapPoiObject para añadir</param>
         private async Task CreatePlaceFromPoi(MapPoiObject poi)
         {
-            var result = await PlacesSearch.ReverseGeocodeRequest(poi.Info.Coordinates).ExecuteAsync();
-            var (placeLocation, error) = result;
+            var (placeLocation, error) = await PlacesSearch.ReverseGeocodeRequest(poi.Info.Coordinates).ExecuteAsync();
 
             // The POI name is always used. The address is left empty when reverse geocoding fails.
             this.SetNewPlace(error == RequestError.None
@@ -1027,8 +1024,7 @@ namespace PelteTix.ViewModels.Navigator
             {
                 // Without an address, the reverse-geocoded street becomes the name, and the name
                 // passed in is ignored. If the lookup fails, no place is created.
-                var result = await PlacesSearch.ReverseGeocodeRequest(geoCoordinates).ExecuteAsync();
-                var (placeLocation, error) = result;
+                var (placeLocation, error) = await PlacesSearch.ReverseGeocodeRequest(geoCoordinates).ExecuteAsync();
 
                 if (error == RequestError.None)
                 {
