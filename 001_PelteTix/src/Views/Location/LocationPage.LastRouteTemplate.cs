@@ -92,9 +92,7 @@ namespace PelteTix.Views.Location
 
             // "d" gives the short date and "t" below the short time, both in the current culture,
             // e.g. a date followed by "08:15 - 09:02".
-            Binding __bindingExtension = new Binding("StartDate", BindingMode.OneWay, stringFormat: "{0:d}");
-
-            span.SetBinding(Span.TextProperty, __bindingExtension);
+            span.SetBinding(Span.TextProperty, new Binding("StartDate", BindingMode.OneWay, stringFormat: "{0:d}"));
 
             span.SetValue(Span.FontSizeProperty, Theme.NormalFont);
 
@@ -116,9 +114,7 @@ namespace PelteTix.Views.Location
 
             #region Binding
 
-            Binding __bindingExtension1 = new Binding("StartDate", BindingMode.OneWay, stringFormat: "{0:t}");
-
-            span2.SetBinding(Span.TextProperty, __bindingExtension1);
+            span2.SetBinding(Span.TextProperty, new Binding("StartDate", BindingMode.OneWay, stringFormat: "{0:t}"));
 
             #endregion
             #endregion
@@ -137,9 +133,7 @@ namespace PelteTix.Views.Location
 
             #region Binding
 
-            Binding __bindingExtension2 = new Binding("EndDate", BindingMode.OneWay, stringFormat: "{0:t}");
-
-            span4.SetBinding(Span.TextProperty, __bindingExtension2);
+            span4.SetBinding(Span.TextProperty, new Binding("EndDate", BindingMode.OneWay, stringFormat: "{0:t}"));
 
             #endregion
             formattedString.Spans.Add(span4);
@@ -187,9 +181,7 @@ namespace PelteTix.Views.Location
 
             #region Binding
 
-            Binding __bindingExtension3 = new Binding("EndAddress");
-
-            endAddressLabel.SetBinding(Label.TextProperty, __bindingExtension3);
+            endAddressLabel.SetBinding(Label.TextProperty, new Binding("EndAddress"));
 
             #endregion
             endAddressLabel.SetValue(Label.TextColorProperty, Theme.SecondaryText);
@@ -211,18 +203,14 @@ namespace PelteTix.Views.Location
             // The command is taken from the page's "ViewModel" element rather than the row's
             // context, because the row context is the route item. FindByName runs when the
             // template is built, so that element must already exist then.
-            Binding __bindingExtension4 = new Binding("RouteDetailsCommand", source: this.FindByName<object>("ViewModel"));
-
-            cellRevealButton.SetBinding(Button.CommandProperty, __bindingExtension4);
+            cellRevealButton.SetBinding(Button.CommandProperty, new Binding("RouteDetailsCommand", source: this.FindByName<object>("ViewModel")));
 
             #endregion
 
             #region Binding
 
             // Passes the route item itself to the command as its parameter.
-            Binding __bindingExtension5 = new Binding(".");
-
-            cellRevealButton.SetBinding(Button.CommandParameterProperty, __bindingExtension5);
+            cellRevealButton.SetBinding(Button.CommandParameterProperty, new Binding("."));
             cellRevealButton.Style = (Style)GetStaticResource("TransparentButtonStyle");
 
 
