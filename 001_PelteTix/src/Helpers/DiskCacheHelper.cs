@@ -18,8 +18,7 @@ namespace PelteTix.Helpers
         {
             try
             {
-                var file = CacheFileName(key);
-                File.Delete(file);
+                File.Delete(CacheFileName(key));
                 return true;
             }
             catch (Exception e)

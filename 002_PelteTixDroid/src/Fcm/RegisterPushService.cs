@@ -16,8 +16,7 @@ namespace PelteTix.Droid.Fcm
 			// Below API 22 notifications are reported as allowed without checking.
 			if ((int) Android.OS.Build.VERSION.SdkInt >= 22)
 			{
-				var c = MainActivityBase.Current;
-				allowed = Android.Support.V4.App.NotificationManagerCompat.From(c).AreNotificationsEnabled();
+				allowed = Android.Support.V4.App.NotificationManagerCompat.From(MainActivityBase.Current).AreNotificationsEnabled();
 			}
 
 			return await Task.FromResult(allowed);

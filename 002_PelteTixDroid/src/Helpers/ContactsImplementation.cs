@@ -80,8 +80,7 @@ namespace PelteTix.Droid.Helpers
         {
             while (cursor.MoveToNext())
             {
-                var item = GetString(cursor, key);
-                yield return item;
+                yield return GetString(cursor, key);
             }
             cursor.Close();
         }

@@ -96,8 +96,7 @@ namespace PelteTix.ViewModels.Profile
             Array.Sort(response, (a, b) => a.SentDate.CompareTo(b.SentDate));
             foreach (Invitation invitation in response)
             {
-                InvitationModel vm = new InvitationModel(invitation);
-                Invitations.Add(vm);
+                Invitations.Add(new InvitationModel(invitation));
             }
 
             return;
