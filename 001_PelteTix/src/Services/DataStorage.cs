@@ -373,7 +373,7 @@ namespace PelteTix.Services
             // Builds its own client with the session token read from Settings at call time,
             // instead of calling the overload without a client. The using declaration disposes it
             // when the method returns.
-            using var httpClient = RestService.CreateHttpClientInstance(60000, Settings.Current.SessionToken);
+            using var httpClient = RestService.CreateHttpClientInstance(PelteTixApi.MaximumTimeout, Settings.Current.SessionToken);
             var response = await RestService.PutAsync(ActivateDevice, new { deviceId, deviceKey }, httpClient).ConfigureAwait(false);
             switch (response.StatusCode)
             {
@@ -422,7 +422,7 @@ namespace PelteTix.Services
                 applicationId = PlatformSpecific.Current.GetApplicationId()
             };
 
-            using var httpClient = RestService.CreateHttpClientInstance(15000, sessionToken);
+            using var httpClient = RestService.CreateHttpClientInstance(PelteTixApi.DefaultTimeout, sessionToken);
             var response = await RestService.PostAsync(Logout, body, httpClient).ConfigureAwait(false);
             return response.IsSuccessStatusCode;
         }
@@ -433,14 +433,14 @@ namespace PelteTix.Services
         /// </summary>
         public static async Task<(RestStatusCode RestCode, Models.SessionData Data)> GetSessionDataAsync(string sessionToken)
         {
-            using var httpClient = RestService.CreateHttpClientInstance(15000, sessionToken);
+            using var httpClient = RestService.CreateHttpClientInstance(PelteTixApi.DefaultTimeout, sessionToken);
             var response = await RestService.GetAsync(SessionData, httpClient).ConfigureAwait(false);
             return (response.StatusCode, RestService.DeSerializeContent<Models.SessionData>(response));
         }
 
         public static async Task<(RestResponseMessage Response, UserSession Session)> GetUserDataAsync(string sessionToken)
         {
-            using var httpClient = RestService.CreateHttpClientInstance(15000, sessionToken);
+            using var httpClient = RestService.CreateHttpClientInstance(PelteTixApi.DefaultTimeout, sessionToken);
             var response = await RestService.GetAsync(User, httpClient).ConfigureAwait(false);
             return (response, RestService.DeSerializeContent<UserSession>(response));
         }
@@ -568,7 +568,7 @@ namespace PelteTix.Services
 
             // Uses its own client with the current session token. The bandwidth update below uses
             // the overload without a client.
-            using var httpClient = RestService.CreateHttpClientInstance(60000, Settings.Current.SessionToken);
+            using var httpClient = RestService.CreateHttpClientInstance(PelteTixApi.MaximumTimeout, Settings.Current.SessionToken);
             var response = await RestService.PostAsync(string.Format(UpdateDeviceWifiConfiguration, Settings.Current.CurrentDeviceId), query, httpClient).ConfigureAwait(false);
             switch (response.StatusCode)
             {
@@ -639,7 +639,7 @@ namespace PelteTix.Services
 
             // Uses its own client with the session token read at call time. The raw response is
             // returned so the caller can inspect status and body.
-            using var httpClient = RestService.CreateHttpClientInstance(60000, Settings.Current.SessionToken);
+            using var httpClient = RestService.CreateHttpClientInstance(PelteTixApi.MaximumTimeout, Settings.Current.SessionToken);
             return await RestService.PostAsync(SimPurchaseVoucher, query, httpClient).ConfigureAwait(false);
         }
 
@@ -662,7 +662,7 @@ namespace PelteTix.Services
                 appId = platformSpecific.GetApplicationId(),
                 additionalInfo = $"Model: {DeviceInfo.Model}, {DeviceInfo.Platform}: {DeviceInfo.Version}, Format: {DeviceInfo.Idiom}, APP: {platformSpecific.GetBundleName()} {platformSpecific.GetApplicationFullVersion()}",
             };
-            using var httpClient = RestService.CreateHttpClientInstance(15000, token);
+            using var httpClient = RestService.CreateHttpClientInstance(PelteTixApi.DefaultTimeout, token);
             var response = await RestService.PutAsync(PushRegistration, body, httpClient).ConfigureAwait(false);
             return response.IsSuccessStatusCode;
         }

@@ -88,7 +88,7 @@ namespace PelteTix.Services
         {
             var push = DependencyService.Get<IRegisterPushService>();
             var current = push == null ? null : (await push.RegisterForNotifications()).value;
-            using var client = RestService.CreateHttpClientInstance(15000, token);
+            using var client = RestService.CreateHttpClientInstance(PelteTixApi.DefaultTimeout, token);
             foreach (var id in new[] { pushId, current })
                 if (id != null)
                     await RestService.DeleteAsync("push/" + id, client);
