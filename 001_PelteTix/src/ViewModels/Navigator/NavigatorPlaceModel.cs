@@ -94,7 +94,7 @@ namespace PelteTix.ViewModels.Navigator
         private void CreateMarker()
         {
             // ZIndex 2 sits below the route lines in this namespace, which use 3 and 4.
-            Marker = new MapMarker(Position, MapsHelper.MarkerNavigatorGeneric) {ZIndex = 2};
+            Marker = new MapMarker(Position, MapsHelper.MarkerNavigatorGeneric) {ZIndex = NavigatorViewModel.ZIndexPlace};
         }
 
         private void FindFavorite()

@@ -82,12 +82,12 @@ namespace PelteTix.ViewModels.Navigator
             {
                 if (primary)
                 {
-                    MapRoute.ZIndex = 4;
+                    MapRoute.ZIndex = NavigatorViewModel.ZIndexPrimaryRoute;
                     MapRoute.Color = Theme.NavigatorPrimaryRouteColor;
                 }
                 else
                 {
-                    MapRoute.ZIndex = 3;
+                    MapRoute.ZIndex = NavigatorViewModel.ZIndexSecondaryRoutes;
                     MapRoute.Color = Theme.NavigatorSecondaryRouteColor;
                 }
             }
