@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Builder;
 namespace PelteTix.Server
 {
     /// <summary>
-    /// The endpoints, one part a group of jobs (Api.Accounts.cs, Api.Devices.cs…), each under /API/.
+    /// The endpoints, one part per area of the app (Api.Accounts.cs, Api.Devices.cs…), each under /API/.
     /// </summary>
     public static partial class Api
     {

@@ -6,7 +6,7 @@ namespace PelteTix.Server
     /// <summary>
     /// What the back end holds, in memory: the seed (enterprises, device and vehicle catalogues,
     /// insurers, promotions, ads, what each device records) and what users make through the app.
-    /// One part a group of jobs (Store.Accounts.cs, Store.Devices.cs…).
+    /// One part per area of the app (Store.Accounts.cs, Store.Devices.cs…).
     /// </summary>
     public partial class Store
     {
