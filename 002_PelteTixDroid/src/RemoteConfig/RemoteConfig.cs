@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Threading.Tasks;
 using Firebase.RemoteConfig;
 using Java.Lang;
@@ -34,7 +33,6 @@ namespace PelteTix.Droid.RemoteConfig
         {
             Init();
 
-            using var cts = new CancellationTokenSource();
             try
             {
                 // Asks Firebase to reuse a cached fetch up to 12 hours old; the value is in
@@ -49,9 +47,6 @@ namespace PelteTix.Droid.RemoteConfig
                 CrashHelper.TrackError(ex);
                 Debugger.Break();
             }
-            // The delay does not observe this token, so cancelling it leaves the race to finish
-            // with whichever of the fetch or the delay completes first.
-            cts.Cancel(false);
         }
 
         /// <summary>
