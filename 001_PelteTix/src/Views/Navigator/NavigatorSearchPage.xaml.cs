@@ -21,6 +21,9 @@ namespace PelteTix.Views.Navigator
         protected override async void OnAppearing()
         {
             base.OnAppearing();
+            // Binds the sources again after OnDisappearing detached them.
+            HistoricListView.SetBinding(ListView.ItemsSourceProperty, "HistoricList");
+            SearchListView.SetBinding(ListView.ItemsSourceProperty, "SearchList");
             await Task.Delay(20);
             SearchEntry.Focus();
             // Puts the cursor at the end of any existing text; null text gives position 0.
@@ -30,7 +33,7 @@ namespace PelteTix.Views.Navigator
         protected override void OnDisappearing()
         {
             // Detaching the sources stops the lists observing the view model's collections while
-            // hidden.
+            // hidden; OnAppearing binds them again.
             HistoricListView.ItemsSource = null;
             SearchListView.ItemsSource = null;
             base.OnDisappearing();
